@@ -1,0 +1,8 @@
+public enum CrabMoveType
+{
+    /// <summary>
+    /// LeftToRight is 0 and is the default.
+    /// </summary>
+    LeftToRight,
+    RightToLeft
+}

@@ -1,0 +1,22 @@
+public enum DCAccountType
+{
+    /// <summary>
+    /// Implicit values: DC_Anonymous is 0 and DC_Type10 is 15. Position decides the number.
+    /// </summary>
+    DC_Anonymous,
+    DC_Registered,
+    DC_SianWeibo,
+    DC_QQ,
+    DC_TencentWeibo,
+    DC_ND91,
+    DC_Type1,
+    DC_Type2,
+    DC_Type3,
+    DC_Type4,
+    DC_Type5,
+    DC_Type6,
+    DC_Type7,
+    DC_Type8,
+    DC_Type9,
+    DC_Type10
+}

@@ -1,0 +1,8 @@
+public enum GamePlayEnum
+{
+    /// <summary>
+    /// PlayHeroRun is 0, ResetHeroAnimation is 1.
+    /// </summary>
+    PlayHeroRun, 
+    ResetHeroAnimation,
+}

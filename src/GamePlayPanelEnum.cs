@@ -1,0 +1,42 @@
+public enum GamePlayPanelEnum
+{
+    /// <summary>
+    /// Implicit values from 0 (DisplayReliveButton) to 35 (UpdateTitlesInPlayerInfo).
+    /// </summary>
+    DisplayReliveButton,
+    OnUpdateAchieveModels,
+    OnShowTotalWealth,
+    OnShowItemCount,
+    OnChangeHero,
+    OnShowSignItems,
+    OnShowHeroInfo,
+    OnShowHeroLevelInfo,
+    OnShowNowHeroToLevelUp,
+    OnLoadingHeroIcons,
+    OnHeroIdToUnlockUp,
+    OnUnlockOrLevelUp,
+    OnRepositoin,
+    OnReSetAchieveGrid,
+    OnShowPlayerLever,
+    PreviousHeroSelect,
+    NextHeroSelect,
+    UpdateTipsBackGroudLabel,
+    NowHeroFingerDown,
+    OnSelectHero,
+    OnHeroMoveLeft,
+    OnHeroMoveRight,
+    UpdateRankListShowInfo,
+    ShowPlayerStatueInfo,
+    OnSetItemUIType,
+    OpenRankPanel,
+    CreateRankList,
+    ChangeEffect,
+    ShowActivityGuide,
+    ShowThisPanel,
+    ShowSignPanel,
+    UpdateAllGoods,
+    ShowCunZhangZhuFu,
+    UpdateAllGiftBag,
+    TitlesSelectedResetUI,
+    UpdateTitlesInPlayerInfo
+}

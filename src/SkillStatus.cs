@@ -1,0 +1,8 @@
+public enum SkillStatus
+{
+    /// <summary>
+    /// None is 0 and is the default.
+    /// </summary>
+    None = 0,
+    SkillActive = 1
+}
