@@ -22,7 +22,7 @@ public class ActivityFalurePanel : MonoBehaviour
         // Timescale goes back to 1 before loading, since the paused failure screen may have
         // stopped it.
         Time.timeScale = 1f;
-        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.ButtonClick);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 
         PlayerSession.getInstance().PlayGameTimes++;
         // Hero order is 1-based in config, the index is 0-based.
@@ -43,7 +43,7 @@ public class ActivityFalurePanel : MonoBehaviour
     void HomeButtonButtonHandler(GameObject go)
     {
         GamePlay.main.GamePause(false);
-        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.ButtonClick);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PlayerSession.getInstance().IsFromGamePlayToMainMenu = true;
         Time.timeScale = 1f;
         PlayerSession.getInstance().heroMoveController.RestartGamePlay();
@@ -64,9 +64,9 @@ public class ActivityFalurePanel : MonoBehaviour
     public void PlayVoice()
     {
         // The fail sound plays only when the player's voice setting is on.
-        if (PlayerSession.getInstance().PlayerInfo.IsPlayVoice == (int)PlayVoiceUI.PlayVoice)
+        if (PlayerSession.getInstance().PlayerInfo.IsPlayVoice == 1)
         {
-            AudioClip fail = GameAssetPool.GetInstance().GetAudioClip((int)AudioTypeEnum.GamePlayAvtivityFailClip);
+            AudioClip fail = GameAssetPool.GetInstance().GetAudioClip((int)AudioTypeEnum.Fail);
             MusicManager.GetInstance().PlayAudio(fail);
         }
     }

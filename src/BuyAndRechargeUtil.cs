@@ -483,7 +483,7 @@ public class BuyAndRechargeUtil  {
         HeroModel heroModel=PlayerSession.getInstance().GetHeroModelById(nowHeroId);
         if(heroModel.Level>=PlayerSession.getInstance().FullLv)
         {
-            if(upgradeType == UpgradeUIEnum.UpgradeUILvUpRightButton)
+            if(upgradeType == UpgradeUIEnum.Main)
             {
                 NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.OnShowHeroLevelInfo,upgradeType);
             }

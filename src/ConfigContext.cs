@@ -97,6 +97,7 @@ public class ConfigContext
         LoadSkillConfig();
         LoadEffectConfig();
         LoadAchieveConfig();
+        LoadAchieveTypeConfig();
         LoadDialogueConfig();
         LoadShopConfig();
         LoadForkRoadConfig();

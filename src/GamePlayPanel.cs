@@ -333,7 +333,7 @@ public class GamePlayPanel : GameBasePanel
         MusicManager.GetInstance().PlayUIAudio(14024);
         // Ignored while a pop-up owns the UI or the hero is dead, so a tap during a shop or result
         // pop-up does nothing.
-        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.HeroDead)
+        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die)
         {
             return;
         }
@@ -436,7 +436,7 @@ public class GamePlayPanel : GameBasePanel
         {
             if (GamePlay.main.gameStatus != GameStatusEnum.Pause)
             {
-                if (PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.HeroDead)
+                if (PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die)
                 {
                     endWhile = true;
                 }
@@ -478,7 +478,7 @@ public class GamePlayPanel : GameBasePanel
         while (heroZ < wingLength
             && !endWhile)
         {
-            if (PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.HeroDead)
+            if (PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die)
             {
                 endWhile = true;
             }
@@ -508,7 +508,7 @@ public class GamePlayPanel : GameBasePanel
         {
             if (GamePlay.main.gameStatus != GameStatusEnum.Pause)
             {
-                if (PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.HeroDead)
+                if (PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die)
                 {
                     endWhile = true;
                 }
@@ -643,7 +643,7 @@ public class GamePlayPanel : GameBasePanel
     {
 		 PlayerSession.getInstance().IsShowRechargeTipsOnGamePlay = true;
         MusicManager.GetInstance().PlayUIAudio(14024);
-        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.HeroDead)
+        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die)
         {
             return;
         }
@@ -722,7 +722,7 @@ public class GamePlayPanel : GameBasePanel
         if(PlayerSession.getInstance().IsDuanDaiBuyItem>0){
             return;
         }
-        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.HeroDead)
+        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die)
         {
             return;
         }
@@ -829,7 +829,7 @@ public class GamePlayPanel : GameBasePanel
         {
             return;
         }
-        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.HeroDead)
+        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die)
         {
             return;
         }
@@ -867,7 +867,7 @@ public class GamePlayPanel : GameBasePanel
     {
         MusicManager.GetInstance().PlayUIAudio(14024);
         // Pause is refused after victory too, so it cannot cover the result pop-up.
-        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.HeroDead||PlayerSession.getInstance().IsVictory)
+        if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die||PlayerSession.getInstance().IsVictory)
         {
             return;
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using P31;
 using System.Collections.Generic;
 
 public class GamePlayPanelController : MonoBehaviour {

@@ -96,7 +96,7 @@ public class GetTitlesUI : MonoBehaviour
 
 	private void JumpHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio((int)SoundKey.i14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		DoJump();
 	}
 
@@ -138,7 +138,7 @@ public class GetTitlesUI : MonoBehaviour
 	/// </summary>
 	private void SelectHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio((int)SoundKey.i14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 
 		if(id == PlayerSession.getInstance().PlayerInfo.NowTitleId)
 		{

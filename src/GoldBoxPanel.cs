@@ -90,7 +90,7 @@ public class GoldBoxPanel : MonoBehaviour {
 		openScript.ResetGoldBox();
 		
 		// The hand hint shows in the main scene until the player's first draw is recorded.
-		if(this.openGoldBoxSence ==OpenGoldBoxSence.MainScene && PlayerSession.getInstance().PlayerInfo.IsFinishNonComuplsoryLuckDraw == 0)
+		if(this.openGoldBoxSence ==OpenGoldBoxSence.MainMenu && PlayerSession.getInstance().PlayerInfo.IsFinishNonComuplsoryLuckDraw == 0)
 		{
 			gesture.SetActive(true);
 		}
@@ -124,7 +124,7 @@ public class GoldBoxPanel : MonoBehaviour {
                 PopViewGamePlayControl.getInstance().ShowSettlementPop();
                 PlayerSession.getInstance().goldBoxController.HideGoldBoxGameObjcet();
             }
-            else if (this.openGoldBoxSence == OpenGoldBoxSence.MainScene)
+            else if (this.openGoldBoxSence == OpenGoldBoxSence.MainMenu)
             {
                 //不需要播放音乐。
             }
@@ -147,7 +147,7 @@ public class GoldBoxPanel : MonoBehaviour {
 				PlayerSession.getInstance().SetGoldBoxCount(-1);
 				//判断是否开宝箱
 				ReadyOpenGoldBox();		
-			}else if(this.openGoldBoxSence == OpenGoldBoxSence.MainScene) 
+			}else if(this.openGoldBoxSence == OpenGoldBoxSence.MainMenu) 
 			{
 			// In the main scene the draw is paid first. When Buy returns false nothing opens and
 			// no task is counted.
@@ -180,7 +180,7 @@ public class GoldBoxPanel : MonoBehaviour {
 		openScript.ResetGoldBox();
 		RandomLuckDraw();
 
-		if(this.openGoldBoxSence == OpenGoldBoxSence.MainScene)
+		if(this.openGoldBoxSence == OpenGoldBoxSence.MainMenu)
 		{
 			// Daily task 49020: each draw adds one while condition1 is 1 and the counter is not
 			// -1. When the counter reaches condition2 the task is saved as finished and the
@@ -283,7 +283,7 @@ public class GoldBoxPanel : MonoBehaviour {
 				}
 			}
 
-  		}else if(this.openGoldBoxSence == OpenGoldBoxSence.MainScene)
+  		}else if(this.openGoldBoxSence == OpenGoldBoxSence.MainMenu)
 		{
 			if(isInGamePlaySence)
 			{

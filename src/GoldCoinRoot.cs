@@ -108,7 +108,7 @@ public class GoldCoinRoot : ItemSpawn
 			thisZ = transform.position.z;
 			thisX = transform.position.x;
 			thisY = transform.position.y;
-			PlayerMoveController playerMove=PlayerSession.getInstance().heroMoveController;
+			HeroMoveController playerMove=PlayerSession.getInstance().heroMoveController;
 			heroZ=playerMove.getHeroLocalPosition().z;
 			heroX=playerMove.getHeroLocalPosition().x;
 			heroY=playerMove.getHeroLocalPosition().y;
@@ -162,7 +162,7 @@ public class GoldCoinRoot : ItemSpawn
 		// The banner is only shown when the configured entry has a positive Num; otherwise normal
 		// gold scoring runs.
 		bool tiaoziFlag = false;//是否飞条子
-		if(tiaoZiType != TiaoZiType.Null)
+		if(tiaoZiType != TiaoZiType.None)
 		{
 			TiaoZiModel ziModel = ConfigContext.GetInstance().GetTiaoZiByID((int)tiaoZiType);
 			if(ziModel.Num > 0)
@@ -173,7 +173,7 @@ public class GoldCoinRoot : ItemSpawn
 		}
 		
 		// Banner coins skip achievement, score and activity counting entirely.
-		if(tiaoZiType != TiaoZiType.Null && tiaoziFlag)
+		if(tiaoZiType != TiaoZiType.None && tiaoziFlag)
 		{	
 			if(TiaoZi.GetInstance()!= null)
 			{
@@ -328,7 +328,7 @@ public class GoldCoinRoot : ItemSpawn
     void RisklevelAddBiaoXianFen()
     {
         int x=0 ;
-        if (tiaoZiType != TiaoZiType.Null)
+        if (tiaoZiType != TiaoZiType.None)
         {
             TiaoZiModel ziModel = ConfigContext.GetInstance().GetTiaoZiByID((int)tiaoZiType);
             if (ziModel.Num == 0)

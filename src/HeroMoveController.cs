@@ -315,7 +315,7 @@ public class HeroMoveController : UnityEngine.MonoBehaviour {
         heroAnimator.backHeaderEyeBegin();
     }
     private void PlayBackVoice() {
-        if (PlayerSession.getInstance().heroController.gameType == GameType.Normal && PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Live && GamePlay.main.gameStatus != GameStatusEnum.Pause) {
+        if (PlayerSession.getInstance().heroController.gameType == GameTypeEnum.Normal && PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Live && GamePlay.main.gameStatus != GameStatusEnum.Pause) {
             // Range(0, 100) returns 0 to 99, and r ≤ 65 covers 66 values, so the greeting plays
             // about 66% of the time. It plays only in a normal game, while the hero is alive and
             // the game is not paused.

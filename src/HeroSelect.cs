@@ -255,7 +255,7 @@ public class HeroSelect : GameBasePanel
 
 		for(int i=0 ;i< tempList.Count; i++)
 		{
- 			if( tempList[i].GetHeroType() == HERO_TYPE.Play )
+ 			if( tempList[i].GetHeroType() == HeroType.Hero )
 			{
 				HeroModel  pModel = PlayerSession.getInstance().GetHeroModelById(tempList[i].Id);
 

@@ -123,7 +123,7 @@ public class ItemPopupPanel : GameBasePanel
 
 					ShopModel shopModel = ConfigContext.GetInstance ().GetShopById (item.toolId);
 
-					if ((ShopTypeEnum)shopModel.Type!=ShopTypeEnum.SMSType) {
+					if ((ShopTypeEnum)shopModel.Type!=ShopTypeEnum.Mix) {
 
 							// The shop Type value is used directly as the item id whose count is
 							// shown.
@@ -167,7 +167,7 @@ public class ItemPopupPanel : GameBasePanel
 								go.GetComponent<Item> ().SetSaleTypeSprite (configItemModel.getIcon ());
 								//购买道具售价
 								go.GetComponent<Item> ().SetPrice (models [i].getPriceItemCount ().ToString ());
-								if ((ShopTypeEnum)models [i].Type != ShopTypeEnum.SMSType) {
+								if ((ShopTypeEnum)models [i].Type != ShopTypeEnum.Mix) {
 										go.GetComponent<Item> ().SetCuontLabel (itemModel.getCount ().ToString ());
 								} else {
 										go.GetComponent<Item> ().HideCountLabel ();//可以隐藏关于道具的数量等

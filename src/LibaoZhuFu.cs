@@ -47,7 +47,7 @@ public class LibaoZhuFu : MonoBehaviour {
 	
 	void CloseButtonHander(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(AudioNameEnum.UI_Button);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		if (PopViewGamePlayControl.getInstance() != null) {
 			PopViewGamePlayControl.getInstance().CloseLiBao(liBaoZhuFu);
 			DataEyeEvent.GetInstance().LiBaoCloseClickCount(liBaoZhuFu);
@@ -60,7 +60,7 @@ public class LibaoZhuFu : MonoBehaviour {
 	
 	public void AwardButtonHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(AudioNameEnum.UI_Button);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		DataEyeEvent.GetInstance().LiBaoClickCount(liBaoZhuFu);
 		switch (liBaoZhuFu) {
 			case LiBaoZhuFuEnum.CunZhangZhuFu:

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Collections;
-using UnityEngine.SocialPlatforms;
 using UnityEngine;
 public class MainMenuPanel : GameBasePanel {
 	public static MainMenuPanel main;

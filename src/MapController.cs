@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Utility;
-using P31;
-using Heaven;
 
 /// <summary>
 /// Lays track pieces ahead of the hero and keeps at most tileCountMax of them alive, recycling the

@@ -14,7 +14,7 @@ public class MyColliderBox : MonoBehaviour
         if (other.CompareTag(HeroController.HERO))
         {
             PlayObstructsVoice();
-            if (colliderType == ColliderType.Hit)
+            if (colliderType == ColliderType.Hurt)
             {
                 // Hit costs one point of health; Death kills outright against a wall.
                 PlayerSession.getInstance().heroController.OnHeroWithHurt(1);

@@ -98,7 +98,7 @@ public class N115_PlayerInfo : MonoBehaviour
 
     void AlertNameButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         alertNamePop.SetActive(true);
     }
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Utility;
 
 /// <summary>
 /// A walking character whose name label is chosen by the tiles passed so far.

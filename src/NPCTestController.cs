@@ -1,6 +1,4 @@
 using UnityEngine;
-using Utility;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// A pooled walker that moves in a straight line each frame while the game is not over.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Utility;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Same straight-line walker as NPCTestController, but driven by the DynamicController

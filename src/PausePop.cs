@@ -31,7 +31,7 @@ public class PausePop : MonoBehaviour {
         {
             PlayerSession.getInstance().IsFromGamePlayToMainMenu = true;
             MusicManager.GetInstance().OpenAllAudioSource();
-            MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+            MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
             // timeScale is restored before leaving, because the pause keeps it stopped and the
             // next scene would otherwise start frozen.
             Time.timeScale = 1;
@@ -54,7 +54,7 @@ public class PausePop : MonoBehaviour {
             RiskLevelController.GetInstance().ResetData();
             RiskLevelController.GetInstance().NowRiskLevelId = 0;
             RiskLevelController.GetInstance().isFromGameplayToMenu = true;
-            MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+            MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
             // The music object is detached from its parent and its scale set to zero.
             MusicManager.GetInstance().GetMusicGameObject().transform.parent = null;
             MusicManager.GetInstance().GetMusicGameObject().transform.position = Vector3.zero;
@@ -74,7 +74,7 @@ public class PausePop : MonoBehaviour {
     }
     void SuperMaketButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // IsShowPause is set so the shop knows it was opened from the pause dialog.
         gameObject.SetActive(false);
         PlayerSession.getInstance().IsShowPause = true;
@@ -84,7 +84,7 @@ public class PausePop : MonoBehaviour {
 
     void ContinueGameButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewGamePlayControl.getInstance().CloseEveryDayDutyPop();
         PopViewGamePlayControl.getInstance().StartCountDownTime();
     }

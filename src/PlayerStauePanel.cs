@@ -1,10 +1,7 @@
 using UnityEngine;
-using P31;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using System;
 
 public class PlayerStauePanel : GameBasePanel

@@ -364,7 +364,7 @@ public class PopViewCloseControl : MonoBehaviour
     public void AddSettingButtonHandLer(GameObject go)
     {
 
-        MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // A separate mask is used so setting can open over the start screen without CloseAllPop,
         // which would also hide the start screen.
         mask_TransParentsForSetting39.SetActive(true);
@@ -400,7 +400,7 @@ public class PopViewCloseControl : MonoBehaviour
     /// </summary>
     public void AddCloseSignInButtonHandLer(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         CloseAllPop();
         if (MainMenuPanel.main != null)
         {
@@ -410,7 +410,7 @@ public class PopViewCloseControl : MonoBehaviour
 
     public void AddCloseNoticeButtonHandLer(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         CloseAllPop();
         if (MainMenuPanel.main != null)
         {
@@ -420,7 +420,7 @@ public class PopViewCloseControl : MonoBehaviour
 
     public void AddCloseButtonHandLer(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // A close is ignored while a gold-box animation is open, so the reward panel cannot be
         // torn down mid-open.
         if (goldBoxPanel != null && goldBoxPanel.isNowOpenGoldBox)
@@ -468,7 +468,7 @@ public class PopViewCloseControl : MonoBehaviour
     }
     public void AddCloseSettingClickButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(MyParameter.AudioId14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         closeSettingButton.SetActive(false);
         mask_TransParentsForSetting39.SetActive(false);
         setting.SetActive(false);

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using P31;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using System.Linq;
 
 public class RankListPanel : GameBasePanel
@@ -45,7 +42,7 @@ public class RankListPanel : GameBasePanel
         {
             yield return null;
         }
-        if (rankType == RankTypeEnum.RankText)
+        if (rankType == RankTypeEnum.Score)
         {
             LoadingController.Instance.loginProxy.DownLoadRankingList(NetworkUtil.HTTP_SERVER_URL, new LoginProxy.DoDownLoadRankListFinish(this.CreateRankList));
         }
@@ -58,7 +55,7 @@ public class RankListPanel : GameBasePanel
 
     private void CreateRankList()
     {
-        if (rankType == RankTypeEnum.RankText)
+        if (rankType == RankTypeEnum.Score)
         {
             maxScoreLabel.text = PlayerSession.getInstance().PlayerInfo.MaxCount.ToString();
         }
@@ -86,7 +83,7 @@ public class RankListPanel : GameBasePanel
         {
             AlertTextModel alert = ConfigContext.GetInstance().GetAlertTextById(12027);
             myRankListLabel.text = alert.getText();
-            if (rankType == RankTypeEnum.RankText)
+            if (rankType == RankTypeEnum.Score)
             {
                 distanceBecomeNumberOneLabel.text = (rankList[0].getScore() - PlayerSession.getInstance().PlayerInfo.MaxCount).ToString();
             }
@@ -100,7 +97,7 @@ public class RankListPanel : GameBasePanel
         else
         {
             myRankListLabel.text = PlayerSession.getInstance().MyRankList.ToString();
-            if (rankType == RankTypeEnum.RankText)
+            if (rankType == RankTypeEnum.Score)
             {
                 distanceBecomeNumberOneLabel.text = (rankList[0].getScore() - PlayerSession.getInstance().PlayerInfo.MaxCount).ToString();
             }

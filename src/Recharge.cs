@@ -1,7 +1,4 @@
 using UnityEngine;
-using P31;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 
 public class Recharge : MonoBehaviour {
 

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using P31;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using System.Linq;
 
 public class RechargePopupPanel : GameBasePanel

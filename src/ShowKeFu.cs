@@ -1,5 +1,4 @@
 using UnityEngine;
-using P31RestKit;
 
 /// <summary>
 /// On start, always hides the EGame variant and shows the Normal one, so both fields must be

@@ -1,9 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using P31;
-using GameCore;
-using PureMVC.Patterns;
-using net.sf.json;
 
 public class SignInPopupPanel : GameBasePanel
 {    

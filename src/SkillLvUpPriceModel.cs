@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using P31Arpg.UI.Play;
 
 /// <summary>
 /// Upgrade price table for one skill, keyed by level; the top level is fixed at 5.

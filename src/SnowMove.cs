@@ -20,8 +20,8 @@ public class SnowMove : MonoBehaviour {
 	
 	void playFireWork(){
 		
-		// No fireworks when gameSceneTime is Less.
-		if(PlayerSession.getInstance().gameSceneTime == GameSceneTime.Less)
+		// No fireworks when gameSceneTime is Day.
+		if(PlayerSession.getInstance().gameSceneTime == GameSceneTime.Day)
 			return;
 		
 		Invoke("playFireWorkA",1.0f);

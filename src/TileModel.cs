@@ -1,5 +1,4 @@
 using UnityEngine;
-using P31Arpg.UI.Play;
 
 /// <summary>
 /// Static data for one map tile.

@@ -1,0 +1,84 @@
+// Stand-in for the phone's Java side (the game's Android activity with its SMS billing, share, gift-code,
+// 360 login and exit SDKs). Not rebuilt: it answers plainly, by sending a message to the AndroidSDKManager
+// object a frame later, as UnitySendMessage does. Billing answers unpaid ("Fail") unless a test sets BillingAnswer.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Android
+{
+	public class JavaActivity : MonoBehaviour
+	{
+		/// <summary>The object the Java side sends its answers to.</summary>
+		public const string Receiver = "AndroidSDKManager";
+
+		/// <summary>What billing answers for every pay code: "Fail" (unpaid), "Cancel" or, set by a test, "Success".</summary>
+		public static string BillingAnswer = "Fail";
+
+		private static readonly Queue<(int frame, string method, string data)> answers = new Queue<(int, string, string)>();
+		private static JavaActivity runner;
+
+		public static void Call(string method, object[] args)
+		{
+			Debug.Log("java: " + method + "(" + string.Join(", ", args) + ")");
+			switch (method)
+			{
+			case "InitSDK":
+				Answer("SetSMSType", "{\"smsType\":0,\"nowMasterId\":0,\"jsonStr\":\"null\"}");
+				break;
+			case "GetDPI":
+				Answer("DPIMethod", "160");
+				break;
+			case "Buy":
+				Answer("SMSResult", "{\"result\":\"" + BillingAnswer + "\",\"desc\":\"" + BillingAnswer + "\",\"modelId\":" + args[1]
+					+ ",\"price\":0,\"smsId\":" + args[0] + "}");
+				break;
+			case "WeiChatShare":
+			case "CaptureScreenWeiChatShare":
+				Answer("ShareResult", "{\"result\":\"Success\"}");
+				break;
+			case "GetSDKGfit":
+				Answer("GetGiftCode", "{\"giftCode\":\"" + args[1] + "\",\"giftId\":" + args[0] + "}");
+				break;
+			case "Login360":
+				Answer("Login360Success", "{\"result\":\"Cancel\"}");
+				break;
+			case "OpenMusic":
+				Answer("OpenMusic", "{\"isOpenMusic\":\"True\"}");
+				break;
+			case "ExitGame":
+				Answer("UnityExitGame", "{\"exit\":\"exit\"}");
+				break;
+			}
+		}
+
+		/// <summary>A gift code typed into the Java side's gift dialog.</summary>
+		public static void EnterGiftCode(string code)
+		{
+			Answer("GetGiftCode", "{\"giftCode\":\"" + code + "\",\"giftId\":0}");
+		}
+
+		private static void Answer(string method, string data)
+		{
+			answers.Enqueue((Time.frameCount, method, data));
+			if (runner == null)
+			{
+				GameObject go = new GameObject("JavaActivity");
+				DontDestroyOnLoad(go);
+				runner = go.AddComponent<JavaActivity>();
+			}
+		}
+
+		private void Update()
+		{
+			while (answers.Count > 0 && answers.Peek().frame < Time.frameCount)
+			{
+				var answer = answers.Dequeue();
+				GameObject receiver = GameObject.Find(Receiver);
+				if (receiver != null)
+				{
+					receiver.SendMessage(answer.method, answer.data);
+				}
+			}
+		}
+	}
+}

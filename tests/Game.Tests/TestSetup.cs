@@ -1,0 +1,45 @@
+// The engine stand-in keeps its state in statics, so the tests run one at a time, each on a fresh engine,
+// its own PlayerPrefs folder and the start's scene table.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+	protected readonly string prefsFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+	protected GameTest()
+	{
+		Engine.Reset();
+		ForgetSingletons();
+		PlayerPrefs.Folder = prefsFolder;
+		SceneTable.Register();
+	}
+
+	/// <summary>Drops the game's singletons (a static field of the class's own type), all but the read-only tables.</summary>
+	private static void ForgetSingletons()
+	{
+		foreach (Type type in typeof(PlayerSession).Assembly.GetTypes())
+		{
+			foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+			{
+				if (field.FieldType == type && type != typeof(ConfigContext) && !field.IsLiteral && !field.IsInitOnly)
+				{
+					field.SetValue(null, null);
+				}
+			}
+		}
+	}
+
+	public void Dispose()
+	{
+		Engine.Reset();
+		if (Directory.Exists(prefsFolder))
+		{
+			Directory.Delete(prefsFolder, true);
+		}
+	}
+}
