@@ -44,13 +44,20 @@ public class HTLController : MonoBehaviour
     }
 
     /// <summary>
-    /// The hero is dead: Harry runs up to him and stays.
+    /// The hero is dead: Harry runs up to him and stays; when he has caught him, the hero's death
+    /// panel (the revive pop) follows, as the other deaths' tweens end in displayPanel.
     /// </summary>
     public void ResetHTLRun()
     {
         CancelInvoke("CanelWalkHTL");
         gameObject.SetActive(true);
         isWalk = true;
+        Invoke("CatchOver", 1f);
+    }
+
+    void CatchOver()
+    {
+        PlayerSession.getInstance().heroMoveController.displayPanel();
     }
 
     public void StopWalkHTL()

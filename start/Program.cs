@@ -20,9 +20,17 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			if (!Run(line.Trim()))
+			try
 			{
-				break;
+				if (!Run(line.Trim()))
+				{
+					break;
+				}
+			}
+			catch (Exception e)
+			{
+				// As in Unity, an exception in an input handler is logged and the game goes on.
+				Console.Error.WriteLine(e.GetType().Name + " in '" + line.Trim() + "': " + e.Message + Environment.NewLine + e.StackTrace);
 			}
 		}
 		if (server)
@@ -46,7 +54,7 @@ public static class Program
 		case "quit":
 			return false;
 		case "wait":
-			Engine.RunSeconds(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+			Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
 			break;
 		case "tap":
 			GameObject target = FindActive(arg);
@@ -78,6 +86,27 @@ public static class Program
 		return true;
 	}
 
+	/// <summary>Game time passes at 60 frames a second; while a server request is pending, real time passes
+	/// too (1 ms a frame), and the wait ends only when no request is pending (at most 5 s more).</summary>
+	public static void Wait(float seconds)
+	{
+		int frames = (int)Math.Ceiling(seconds * 60f - 1e-3);
+		System.Diagnostics.Stopwatch extra = null;
+		for (int i = 0; i < frames || (ServerBusy() && (extra ?? (extra = System.Diagnostics.Stopwatch.StartNew())).ElapsedMilliseconds < 5000); i++)
+		{
+			Engine.Tick(1f / 60f);
+			if (ServerBusy())
+			{
+				System.Threading.Thread.Sleep(1);
+			}
+		}
+	}
+
+	private static bool ServerBusy()
+	{
+		return LoadingController.Instance != null && LoadingController.Instance.loginProxy.GetIsBusy();
+	}
+
 	/// <summary>The active object of that name (a path "a/b" also works), the last created first.</summary>
 	public static GameObject FindActive(string name)
 	{
@@ -90,11 +119,19 @@ public static class Program
 			.LastOrDefault(g => g.name == name && g.activeInHierarchy);
 	}
 
-	/// <summary>What is on screen: the scene, the active panels, each active label's text, sprite names and alerts.</summary>
+	/// <summary>What is on screen: the scene, the in-run texts (score, stars), the active panels, each active label's
+	/// text, sprite names and alerts.</summary>
 	public static string Screen()
 	{
 		System.Text.StringBuilder text = new System.Text.StringBuilder();
 		text.AppendLine("== scene " + Application.loadedLevelName);
+		foreach (TextMesh mesh in UnityEngine.Object.FindObjectsOfType<TextMesh>())
+		{
+			if (mesh.gameObject.activeInHierarchy && !string.IsNullOrEmpty(mesh.text))
+			{
+				text.AppendLine("text " + mesh.name + ": " + mesh.text);
+			}
+		}
 		foreach (MonoBehaviour script in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
 		{
 			if (!script.gameObject.activeInHierarchy)
@@ -105,7 +142,7 @@ public static class Program
 			{
 				text.AppendLine("alert: " + ((AlertComponent)script).label.text);
 			}
-			else if (script is UILabel && !string.IsNullOrEmpty(((UILabel)script).text))
+			else if (script is UILabel && !string.IsNullOrEmpty(((UILabel)script).text) && script.GetComponentInParent<AlertComponent>() == null)
 			{
 				text.AppendLine("label " + script.name + ": " + ((UILabel)script).text);
 			}
@@ -113,7 +150,7 @@ public static class Program
 			{
 				text.AppendLine("sprite " + script.name + ": " + ((UISprite)script).spriteName);
 			}
-			else if (script.GetType().Name.EndsWith("Panel") || script.GetType().Name.EndsWith("Pop"))
+			else if (!(script is UIPanel) && (script.GetType().Name.EndsWith("Panel") || script.GetType().Name.EndsWith("Pop") || script.name.EndsWith("Pop")))
 			{
 				text.AppendLine("panel " + script.GetType().Name + " (" + script.name + ")");
 			}

@@ -1,7 +1,9 @@
 // The scene table: which root objects and scripts each of the game's scenes holds (the scenes themselves
 // are not written). Application.LoadLevel builds a scene from it; the editor-wired fields left empty are
-// filled by the engine stand-in with blank placeholders, and only what a placeholder cannot know is set here.
+// filled by the engine stand-in with blank placeholders, and only what a placeholder cannot know is set here:
+// the scripts an object carries where the code looks them up, list lengths, children found by name, tags.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class SceneTable
@@ -20,6 +22,196 @@ public static class SceneTable
 		{
 			Root("UI Root", typeof(LoadingPro));
 		};
+		Engine.Scenes["Menu"] = Menu;
+		Engine.Scenes["PlayGame"] = PlayGame;
+	}
+
+	/// <summary>The main menu: PanelController opens MainMenuPanel (a template in the scene, so it can point at
+	/// the pops), PopViewCloseControl shows one pop at a time (hidden at load), HeroSelect turns the heroes.</summary>
+	private static void Menu()
+	{
+		GameObject prefabs = Holder("Prefabs");
+		GameObject ui = Root("UI Root", typeof(PanelController), typeof(PopViewCloseControl));
+		PanelController panels = ui.GetComponent<PanelController>();
+		PopViewCloseControl pops = ui.GetComponent<PopViewCloseControl>();
+		HeroSelect heroSelect = Root("HeroSelect", typeof(HeroSelect)).GetComponent<HeroSelect>();
+		heroSelect.parentList = Blanks(heroSelect.gameObject, "hero", ConfigContext.GetInstance().GetHeroList().Count);
+		MainMenuPanel menu = Prefab(prefabs, "MainMenuPanel", typeof(MainMenuPanel)).GetComponent<MainMenuPanel>();
+		panels.mainMenuPrefab = menu.gameObject;
+		// The hero's outfits, under the menu: a star per hero level, an icon place per outfit.
+		ChangeClothesPanel clothes = Child(menu.gameObject, "changeClothesPanel", typeof(ChangeClothesPanel)).GetComponent<ChangeClothesPanel>();
+		clothes.levelStar = Blanks(clothes.gameObject, "levelStar", PlayerSession.getInstance().FullLv);
+		clothes.iconLocalPosition = new Vector3[ConfigContext.GetInstance().GetClothesList().Count];
+		clothes.clothesPrefab = Prefab(prefabs, "ClothesIconUI", typeof(ClothesIconUI));
+
+		// The start screen: its prompt is the button to tap.
+		pops.clickStartGame = Pop(ui, "clickStartGame");
+		pops.clickStart = Child(pops.clickStartGame, "clickStart", typeof(UILabel));
+		pops.clickStart.GetComponent<UILabel>().text = "点击开始游戏";
+		pops.settingButton = Child(pops.clickStartGame, "settingButton");
+
+		// Sign-in: one SignList a day.
+		SignPop sign = Pop(ui, "signPop", typeof(SignPop)).GetComponent<SignPop>();
+		pops.signPop = sign.gameObject;
+		sign.prefab = Prefab(prefabs, "SignList", typeof(SignList));
+		sign.myLoactionPositions = new Vector3[ConfigContext.GetInstance().GetAllSignInList().Count];
+		sign.cloudList = Blanks(sign.gameObject, "cloud", 3);
+
+		// Shop: tab 0 luck draw, 1 items, 2 top-up.
+		pops.superMaket = Pop(ui, "superMaket", typeof(ButtonSelect));
+		RechargePanel recharge = Child(pops.superMaket, "rechargePanel", typeof(RechargePanel)).GetComponent<RechargePanel>();
+		recharge.panelParent = Grid(recharge.gameObject);
+		recharge.goodsPrefab = Prefab(prefabs, "RechargeUI", typeof(RechargeUI));
+		GameObject luckDraw = Child(pops.superMaket, "luckDrawPanel");
+		pops.goldBoxPanel = GoldBox(luckDraw, "goldBoxPanel");
+		menu.superMaketButtonSelect = Tabs(pops.superMaket, luckDraw, Child(pops.superMaket, "itemBuyPanel"), recharge.gameObject);
+
+		// Daily duty and challenges.
+		pops.challenge = Pop(ui, "challenge", typeof(ButtonSelect));
+		DailyQuestPanel duty = Child(pops.challenge, "dailyQuestPanel", typeof(DailyQuestPanel)).GetComponent<DailyQuestPanel>();
+		duty.panelParent = Grid(duty.gameObject);
+		duty.dailyQuestPrefab = QuestRow(prefabs);
+		duty.flyParent = Child(duty.gameObject, "flyParent", typeof(UIPanel)).transform;
+		pops.goldBoxPanelEveryDuty = GoldBox(duty.gameObject, "goldBoxPanelEveryDuty");
+		pops.challengeButtonSelect = menu.challengeButtonSelect = Tabs(pops.challenge, duty.gameObject);
+
+		// Rank list and red bags.
+		pops.rankAndRedenvelops = Pop(ui, "rankAndRedenvelops", typeof(ButtonSelect));
+		GameObject rankRow = Prefab(prefabs, "OneRankList", typeof(OneRankList));
+		RankListPanel rank = RankList(pops.rankAndRedenvelops, "rankListPanel", rankRow, RankTypeEnum.Score);
+		RankListPanel redBag = RankList(pops.rankAndRedenvelops, "redBagListPanel", rankRow, RankTypeEnum.RedBag);
+		menu.rankAndRedenvelopesButtonSelect = Tabs(pops.rankAndRedenvelops, rank.gameObject, redBag.gameObject);
+
+		// Settings: tab 0 music and voice, 1 customer service.
+		pops.setting = Pop(ui, "setting", typeof(ButtonSelect));
+		pops.settingButtonSelect = menu.settingButtonSelect = Tabs(pops.setting,
+			Child(pops.setting, "voicePanel", typeof(VoicePanel)), Child(pops.setting, "keFu", typeof(ShowKeFu)));
+
+		pops.rechargeTips = RechargeTips(ui);
+		pops.showFinishTitleSuccess = Pop(ui, "showFinishTitleSuccess", typeof(ShowFinishTitleSuccess));
+		pops.showHeroUnlockSuccess = Pop(ui, "showHeroUnlockSuccess", typeof(ShowUnlockHeroSuccess));
+		GiftPacks(ui, pops);
+	}
+
+	/// <summary>A run: the track, the hero (tagged HERO, with its magnet) followed by the camera, the run's
+	/// controllers, the HUD template GamePlayPanelController opens, and the in-run pops (hidden at load).</summary>
+	private static void PlayGame()
+	{
+		GameObject prefabs = Holder("Prefabs");
+		GameObject hero = Root("Hero", typeof(CharacterController), typeof(HeroMoveController), typeof(HeroController));
+		hero.tag = "HERO";
+		HeroController heroController = hero.GetComponent<HeroController>();
+		heroController.xichengqiObject = Child(hero, "xichengqiObject", typeof(XiChengQi));
+		CameraPoint cameraPoint = Child(hero, "CameraPoint", typeof(CameraPoint)).GetComponent<CameraPoint>();
+		cameraPoint.heroNode = hero.transform;
+		GameObject camera = Root("Main Camera", typeof(Camera), typeof(SmoothFollow), typeof(CameraController));
+		camera.tag = "MainCamera";
+		camera.GetComponent<SmoothFollow>().hero = hero.transform;
+		camera.GetComponent<SmoothFollow>().target = cameraPoint.transform;
+		camera.GetComponent<CameraController>().cameraPoint = cameraPoint;
+		camera.GetComponent<CameraController>().smoothScript = camera.GetComponent<SmoothFollow>();
+
+		foreach (Type script in new[] { typeof(GamePlay), typeof(MapController), typeof(ItemController), typeof(SkillController),
+			typeof(HTLController), typeof(LightMapInit), typeof(Item3DFlyController), typeof(TiaoZi) })
+		{
+			Root(script.Name, script);
+		}
+
+		GameObject ui = Root("UI Root", typeof(GamePlayPanelController), typeof(PopViewGamePlayControl));
+		GameObject panel = Prefab(prefabs, "GamePlayPanel", typeof(GamePlayPanel), typeof(FlashStarAndWing));
+		GamePlayPanel gamePlayPanel = panel.GetComponent<GamePlayPanel>();
+		gamePlayPanel.countDown = Pop(panel, "countDown", typeof(CountDown), typeof(UISprite));
+		gamePlayPanel.countDown.GetComponent<CountDown>().timeSprite = gamePlayPanel.countDown.GetComponent<UISprite>();
+		foreach (string side in new[] { "left", "right", "rightUp" })
+		{
+			// An item's timer bar: hidden until an item runs; its sprite and foreground are its children.
+			GameObject bar = Pop(panel, side + "ItemProgress");
+			typeof(GamePlayPanel).GetField(side + "ItemProgress").SetValue(gamePlayPanel, bar);
+			typeof(GamePlayPanel).GetField(side + "ItemProgressSprite").SetValue(gamePlayPanel, Child(bar, side + "ItemProgressSprite", typeof(UISprite)).GetComponent<UISprite>());
+			typeof(GamePlayPanel).GetField(side + "ForeGround").SetValue(gamePlayPanel, Child(bar, side + "ForeGround", typeof(UISprite)).GetComponent<UISprite>());
+		}
+		ui.GetComponent<GamePlayPanelController>().gamePlayPrefab = panel;
+
+		PopViewGamePlayControl pops = ui.GetComponent<PopViewGamePlayControl>();
+		pops.revivePop = Pop(ui, "revivePop", typeof(NewRelivePanel));
+		pops.settlementPop = Pop(ui, "settlementPop", typeof(N115_Settlement));
+		pops.settlementPop.GetComponent<N115_Settlement>().cloudList = Blanks(pops.settlementPop, "cloud", 3);
+		PausePop pause = Pop(ui, "everyDayDutyPop", typeof(PausePop)).GetComponent<PausePop>();
+		pops.everyDayDutyPop = pause.gameObject;
+		pause.panelParent = Grid(pause.gameObject);
+		pause.dailyQuestPrefab = QuestRow(prefabs);
+		pops.rechargeTips = RechargeTips(ui);
+		pops.finishTitlePop = Pop(ui, "finishTitlePop", typeof(ShowFinishTitleSuccess));
+		pops.unlockHeroSuccessPop = Pop(ui, "unlockHeroSuccessPop", typeof(ShowUnlockHeroSuccess));
+		GiftPacks(ui, pops);
+	}
+
+	/// <summary>A daily quest row: each quest has one prize.</summary>
+	private static GameObject QuestRow(GameObject prefabs)
+	{
+		DailyQuestUI quest = Prefab(prefabs, "DailyQuestUI", typeof(DailyQuestUI)).GetComponent<DailyQuestUI>();
+		quest.prize_Icon = Many<UISprite>(quest.gameObject, "prize_Icon", 1);
+		quest.prize_Count = Many<UILabel>(quest.gameObject, "prize_Count", 1);
+		return quest.gameObject;
+	}
+
+	/// <summary>The top-up offer shown when an item costs more than the player has.</summary>
+	private static GameObject RechargeTips(GameObject ui)
+	{
+		GameObject tips = Pop(ui, "rechargeTips", typeof(RechargeUI));
+		tips.GetComponent<RechargeUI>().isRechargeTips = true;
+		return tips;
+	}
+
+	/// <summary>The gift pack pops (same field names in both pop controls), in LiBaoZhuFuEnum order.</summary>
+	private static void GiftPacks(GameObject ui, Component pops)
+	{
+		string[] fields = { "cunZhangZhuFu", "xinShouDaLiBao", "myyDaLiBao", "yyClothesLiBao", "teShuYouHuiLiBao", "cunZhangLiWu", "cunZhangXinFaMing" };
+		for (int i = 0; i < fields.Length; i++)
+		{
+			GameObject pack = Pop(ui, fields[i], typeof(LibaoZhuFu));
+			pack.GetComponent<LibaoZhuFu>().liBaoZhuFu = (LiBaoZhuFuEnum)i;
+			pops.GetType().GetField(fields[i]).SetValue(pops, pack);
+		}
+	}
+
+	/// <summary>A gold box of the menu (luck draw): the box that opens and the prizes it shows; time goes on after.</summary>
+	private static GoldBoxPanel GoldBox(GameObject parent, string name)
+	{
+		GoldBoxPanel box = Child(parent, name, typeof(GoldBoxPanel)).GetComponent<GoldBoxPanel>();
+		box.openGoldBoxSence = OpenGoldBoxSence.MainMenu;
+		box.isInGamePlaySence = false;
+		box.goldBoxGameObject = Child(box.gameObject, "goldBoxGameObject", typeof(GoldBoxOpen));
+		box.prizeListGameObjcet = Child(box.gameObject, "prizeListGameObjcet", typeof(GoldBoxPrizeList));
+		return box;
+	}
+
+	private static RankListPanel RankList(GameObject parent, string name, GameObject row, RankTypeEnum type)
+	{
+		RankListPanel list = Child(parent, name, typeof(RankListPanel)).GetComponent<RankListPanel>();
+		list.rankType = type;
+		list.oneRankListPrefab = row;
+		list.panelParent = Grid(list.gameObject);
+		return list;
+	}
+
+	/// <summary>The grid a list panel fills ("panelParent").</summary>
+	private static Transform Grid(GameObject panel)
+	{
+		return Child(panel, "panelParent", typeof(UIGrid)).transform;
+	}
+
+	/// <summary>The tab bar on that object: a button and a content panel per tab.</summary>
+	private static ButtonSelect Tabs(GameObject go, params GameObject[] panels)
+	{
+		ButtonSelect tabs = go.GetComponent<ButtonSelect>();
+		tabs.panels = panels;
+		tabs.buttons = new UISprite[panels.Length];
+		for (int i = 0; i < panels.Length; i++)
+		{
+			tabs.buttons[i] = Child(go, panels[i].name + "Button", typeof(UISprite)).GetComponent<UISprite>();
+		}
+		return tabs;
 	}
 
 	/// <summary>A root object of the scene carrying these scripts.</summary>
@@ -31,5 +223,52 @@ public static class SceneTable
 			go.AddComponent(script);
 		}
 		return go;
+	}
+
+	/// <summary>A child object carrying these scripts.</summary>
+	public static GameObject Child(GameObject parent, string name, params Type[] scripts)
+	{
+		GameObject go = Root(name, scripts);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	/// <summary>A child hidden at load (a pop shown later).</summary>
+	public static GameObject Pop(GameObject parent, string name, params Type[] scripts)
+	{
+		GameObject go = Child(parent, name, scripts);
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>n blank children name0, name1, ...</summary>
+	public static List<GameObject> Blanks(GameObject parent, string name, int n)
+	{
+		List<GameObject> list = new List<GameObject>();
+		for (int i = 0; i < n; i++)
+		{
+			list.Add(Child(parent, name + i));
+		}
+		return list;
+	}
+
+	/// <summary>n children name0, name1, ... carrying T.</summary>
+	public static T[] Many<T>(GameObject parent, string name, int n) where T : Component
+	{
+		return Blanks(parent, name, n).ConvertAll(go => go.AddComponent<T>()).ToArray();
+	}
+
+	/// <summary>An inactive holder of prefab templates (their scripts don't run; copies come out active).</summary>
+	public static GameObject Holder(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>A prefab template under the holder carrying these scripts.</summary>
+	public static GameObject Prefab(GameObject holder, string name, params Type[] scripts)
+	{
+		return Child(holder, name, scripts);
 	}
 }

@@ -113,12 +113,20 @@ namespace UnityEngine
             try
             {
                 builder();
-                foreach (MonoBehaviour mb in buildList.ToArray())
-                    if (!mb.IsDead) FillEditorFields(mb);
+                // Placeholders' own scripts are filled too (the list grows), but not a script inside one of its own type.
+                for (int i = 0; i < buildList.Count; i++)
+                    if (!buildList[i].IsDead && !InsideSameType(buildList[i])) FillEditorFields(buildList[i]);
             }
             finally { building = false; buildList = null; }
             foreach (MonoBehaviour mb in behaviours.ToArray())
                 if (!mb.awoken && !mb.IsDead && mb.go.activeInHierarchy) AwakeAndEnable(mb);
+        }
+
+        static bool InsideSameType(MonoBehaviour mb)
+        {
+            for (Transform t = mb.transform.parentT; !ReferenceEquals(t, null); t = t.parentT)
+                if (t.go.GetComponent(mb.GetType()) != null) return true;
+            return false;
         }
 
         // Fills a script's empty editor-wired fields (public or [SerializeField], not [HideInInspector]) of a UnityEngine.Object

@@ -19,6 +19,14 @@ public abstract class GameTest : IDisposable
 		SceneTable.Register();
 	}
 
+	/// <summary>A restart of the program over the same saved PlayerPrefs file.</summary>
+	protected void Restart()
+	{
+		Engine.Reset();
+		ForgetSingletons();
+		PlayerPrefs.Folder = prefsFolder;
+	}
+
 	/// <summary>Drops the game's singletons (a static field of the class's own type), all but the read-only tables.</summary>
 	private static void ForgetSingletons()
 	{
@@ -34,7 +42,7 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		Engine.Reset();
 		if (Directory.Exists(prefsFolder))

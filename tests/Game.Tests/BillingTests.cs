@@ -1,0 +1,67 @@
+// Purchases go through the phone's Java side (the billing stand-in), which answers a frame later by a message
+// to the AndroidSDKManager object; gift codes come back the same way.
+using Android;
+using UnityEngine;
+using Xunit;
+
+public class BillingTests : GameTest
+{
+	public BillingTests()
+	{
+		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
+		Application.LoadLevel(SceneTable.StartupScene);
+		Engine.RunFrames(2);
+	}
+
+	public override void Dispose()
+	{
+		JavaActivity.BillingAnswer = "Fail";
+		base.Dispose();
+	}
+
+	private static int Count(int itemId)
+	{
+		return PlayerSession.getInstance().GetItemModelById(itemId).getCount();
+	}
+
+	private static string AlertText()
+	{
+		AlertComponent alert = Object.FindObjectOfType<AlertComponent>();
+		return alert == null ? null : alert.label.text;
+	}
+
+	[Fact]
+	public void AnUnpaidTopUpGrantsNothingAndAPaidOneGrantsTheRechargeRow()
+	{
+		PlayerSession session = PlayerSession.getInstance();
+		RechargeModel gems = ConfigContext.GetInstance().GetRechargeById(6002);
+		int goldBefore = Count(session.GoldCoinItemId);
+		int gemsBefore = Count(session.DiamondItemId);
+
+		BuyAndRechargeUtil.Recharge(gems, true);
+		Engine.RunFrames(2);
+		Assert.Equal(goldBefore, Count(session.GoldCoinItemId));
+		Assert.Equal(gemsBefore, Count(session.DiamondItemId));
+		Assert.Equal(ConfigContext.GetInstance().GetAlertTextById(12008).getText(), AlertText());
+
+		JavaActivity.BillingAnswer = "Success";
+		BuyAndRechargeUtil.Recharge(gems, true);
+		Engine.RunFrames(2);
+		Assert.Equal(gemsBefore + gems.ItemNum, Count(session.DiamondItemId));
+		Assert.Equal(ConfigContext.GetInstance().GetAlertTextById(12007).getText(), AlertText());
+	}
+
+	[Fact]
+	public void AGiftCodeGrantsItsRewardOnce()
+	{
+		int starsBefore = Count(3010);
+		JavaActivity.EnterGiftCode("star500");
+		Engine.RunFrames(2);
+		Assert.Equal(starsBefore + 500, Count(3010));
+
+		Assert.Equal(0, PlayerSession.getInstance().GetClothesModelById(95002).IsUnLock);
+		JavaActivity.EnterGiftCode("dress1");
+		Engine.RunFrames(2);
+		Assert.Equal(1, PlayerSession.getInstance().GetClothesModelById(95002).IsUnLock);
+	}
+}

@@ -1,0 +1,60 @@
+// The player's saved state: PlayerSession over EncryptedPlayerPrefs over the PlayerPrefs file.
+using UnityEngine;
+using Xunit;
+
+public class SessionTests : GameTest
+{
+	private static int Gold()
+	{
+		return PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().GoldCoinItemId).getCount();
+	}
+
+	[Fact]
+	public void AFreshSessionStartsWithTheFirstRunValuesAndTheStartingGrantComesOnce()
+	{
+		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
+		Assert.Equal("2010/01/01", PlayerSession.getInstance().PlayerInfo.OldDateStr);
+		Assert.Equal(1, PlayerSession.getInstance().PlayerInfo.IsFirstInitGame);
+		Assert.Equal(0, Gold());
+
+		Application.LoadLevel(SceneTable.StartupScene);
+		Engine.RunSeconds(5);
+		Assert.Equal(4000, Gold());
+		Assert.NotEqual("2010/01/01", PlayerSession.getInstance().PlayerInfo.OldDateStr);
+
+		Restart();
+		Application.LoadLevel(SceneTable.StartupScene);
+		Engine.RunSeconds(5);
+		Assert.Equal(4000, Gold());
+		Assert.Equal(0, PlayerSession.getInstance().PlayerInfo.IsFirstInitGame);
+	}
+
+	[Fact]
+	public void SavedChangesAreReadBackByANewSession()
+	{
+		PlayerSession.getInstance().SaveItemCount(PlayerSession.getInstance().GoldCoinItemId, 1000);
+		Assert.True(BuyAndRechargeUtil.Buy(PlayerSession.getInstance().GoldCoinItemId, 150, null));
+		PlayerSession.getInstance().SaveHaveSignInByDay(1);
+		PlayerSession.getInstance().SaveSignInCount(1);
+		PlayerSession.getInstance().SaveHeroUnlockInfoById(1002);
+
+		Restart();
+		Assert.Equal(850, Gold());
+		Assert.Equal(1, PlayerSession.getInstance().GetSignInModelByDay(1).IsSignIn);
+		Assert.Equal(0, PlayerSession.getInstance().GetSignInModelByDay(2).IsSignIn);
+		Assert.Equal(1, PlayerSession.getInstance().PlayerInfo.SignInDays);
+		Assert.Equal(1, PlayerSession.getInstance().GetHeroModelById(1002).IsUnLock);
+	}
+
+	[Fact]
+	public void AValueChangedBehindTheChecksumReadsAsTheDefault()
+	{
+		PlayerSession.getInstance().SaveDateInfo("2026/12/14");
+		PlayerSession.getInstance().SaveSignInCount(3);
+		PlayerPrefs.SetString("oldDateStr", "2030/01/01");
+
+		Restart();
+		Assert.Equal("2010/01/01", PlayerSession.getInstance().PlayerInfo.OldDateStr);
+		Assert.Equal(3, PlayerSession.getInstance().PlayerInfo.SignInDays);
+	}
+}
