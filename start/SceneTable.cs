@@ -87,6 +87,14 @@ public static class SceneTable
 		pops.settingButtonSelect = menu.settingButtonSelect = Tabs(pops.setting,
 			Child(pops.setting, "voicePanel", typeof(VoicePanel)), Child(pops.setting, "keFu", typeof(ShowKeFu)));
 
+		// Player info: the titles (a table of rows) and the rename pop.
+		N115_PlayerInfo info = Pop(ui, "playerInfo", typeof(N115_PlayerInfo)).GetComponent<N115_PlayerInfo>();
+		pops.playerInfo = info.gameObject;
+		info.panelParent = Child(info.gameObject, "panelParent", typeof(UITable)).transform;
+		info.titlePrefab = Prefab(prefabs, "titlePrefab", typeof(PlayInfo_TileNameUI));
+		info.titleNotGetPrefab = Prefab(prefabs, "titleNotGetPrefab", typeof(PlayInfo_TileNameUI));
+		info.alertNamePop = Pop(info.gameObject, "alertNamePop", typeof(UserLoginPanel));
+
 		pops.rechargeTips = RechargeTips(ui);
 		pops.showFinishTitleSuccess = Pop(ui, "showFinishTitleSuccess", typeof(ShowFinishTitleSuccess));
 		pops.showHeroUnlockSuccess = Pop(ui, "showHeroUnlockSuccess", typeof(ShowUnlockHeroSuccess));

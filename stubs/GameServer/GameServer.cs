@@ -107,7 +107,9 @@ public static class GameServer
 				break;
 			case "logout":
 				p = Find(Number(req, "PlayerId"));
-				SetRecord(p, body, req);
+				// A record uploaded before the player had an id is kept under the id given now.
+				req["PlayerId"] = p.Id.ToString();
+				SetRecord(p, Json(req), req);
 				res["playerId"] = p.Id;
 				break;
 			case "nickname":

@@ -1,0 +1,35 @@
+// The start as a person uses it: typed commands, the screen printed as text.
+using Xunit;
+
+public class StartTests : GameTest
+{
+	public StartTests()
+	{
+		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
+		UnityEngine.Application.LoadLevel(SceneTable.StartupScene);
+	}
+
+	[Fact]
+	public void TheLogoPassesAndTheMainMenuShowsItsLabels()
+	{
+		Program.Run("wait 6");
+		string screen = Program.Screen();
+		Assert.Contains("== scene Menu", screen);
+		Assert.Contains("label goldCoinLabel: 4000", screen);
+		Assert.Contains("label diamondLabel: 0", screen);
+		Assert.Contains("label clickStart: ", screen);
+	}
+
+	[Fact]
+	public void SigningInFromTheStartScreenPaysTheDaysRewardIntoTheGoldLabel()
+	{
+		Program.Run("wait 6");
+		Program.Run("tap clickStart");
+		Program.Run("wait 1");
+		Assert.Contains("panel SignPop", Program.Screen());
+		Program.Run("tap signInButton");
+		Program.Run("wait 2");
+		Assert.Contains("label goldCoinLabel: 4500", Program.Screen());
+		Assert.Equal(1, PlayerSession.getInstance().GetSignInModelByDay(1).IsSignIn);
+	}
+}
