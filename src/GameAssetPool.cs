@@ -171,11 +171,15 @@ public class GameAssetPool
             case ItemTypeEnum.shiZhuZhangAi01:
             case ItemTypeEnum.shiZhuZhangAi02:
             case ItemTypeEnum.shiZhuZhangAi03:
+            case ItemTypeEnum.MixObstruct:
+                item = prefab.AddComponent<ObstructsRoot>();
+                break;
             case ItemTypeEnum.lanSeZhangAi01:
             case ItemTypeEnum.lanSeZhangAi02:
             case ItemTypeEnum.lanSeZhangAi03:
-            case ItemTypeEnum.MixObstruct:
+                // The blue barriers are passed by sliding under them.
                 item = prefab.AddComponent<ObstructsRoot>();
+                ((ObstructsRoot)item).passType = ObstructPassType.Down;
                 break;
             case ItemTypeEnum.DynamicObstruct:
                 item = prefab.AddComponent<ObstructsRoot>();

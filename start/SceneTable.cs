@@ -108,6 +108,8 @@ public static class SceneTable
 		GameObject prefabs = Holder("Prefabs");
 		GameObject hero = Root("Hero", typeof(CharacterController), typeof(HeroMoveController), typeof(HeroController));
 		hero.tag = "HERO";
+		// The body stands on its feet: its 2-unit capsule from the ground up.
+		hero.GetComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
 		HeroController heroController = hero.GetComponent<HeroController>();
 		heroController.xichengqiObject = Child(hero, "xichengqiObject", typeof(XiChengQi));
 		CameraPoint cameraPoint = Child(hero, "CameraPoint", typeof(CameraPoint)).GetComponent<CameraPoint>();

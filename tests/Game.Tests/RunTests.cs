@@ -1,5 +1,7 @@
-// The run (PlayGame scene), entered from the menu as a player does: the track streams, swipes steer the hero,
-// coins raise the run's stars; obstacles, shield, magnet, double stars, death and revive, pause, the results.
+// The run (PlayGame scene), entered from the menu as a player does: the track streams, swipes steer the hero and
+// coins raise the run's stars; then the rules the run rests on: obstacles and the shield, jumping and sliding, the
+// magnet and double stars, death and revive, pause, and what the results screen saves. Items a test needs are put
+// on the track ahead of the hero after the track's own (random) items are taken off.
 using System.Linq;
 using Android;
 using UnityEngine;
@@ -7,8 +9,12 @@ using Xunit;
 
 public class RunTests : GameTest
 {
+	private const int Coin = 3101, Stone = 3103, Barrier = 3105, MagnetPickup = 3201;
+	private const float LeftLane = -1.65f;
+
 	private static PlayerSession Session { get { return PlayerSession.getInstance(); } }
 	private static HeroController Hero { get { return Session.heroController; } }
+	private static PopViewGamePlayControl Pops { get { return PopViewGamePlayControl.getInstance(); } }
 
 	public override void Dispose()
 	{
@@ -27,9 +33,9 @@ public class RunTests : GameTest
 		Engine.RunFrames(1);
 	}
 
-	/// <summary>A player past the first-run guide picks the free hero in the menu and taps start; the camera intro
+	/// <summary>A player past the first-run guide turns the menu to the free hero and taps start; the camera intro
 	/// and the 3-2-1 pass, and the hero runs in the middle lane under the player's control.</summary>
-	private void StartRun()
+	private static void StartRun()
 	{
 		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		Application.LoadLevel(SceneTable.StartupScene);
@@ -43,13 +49,14 @@ public class RunTests : GameTest
 		Assert.Equal(GameStatusEnum.Start, GamePlay.main.gameStatus);
 	}
 
-	/// <summary>The track's own items taken off, so only the ones a test puts down are in the way.</summary>
-	private static void ClearTrack()
+	/// <summary>A run as StartRun leaves it, with the track's own items put away.</summary>
+	private static void StartClearRun()
 	{
+		StartRun();
 		Session.itemController.DestroyAllItems();
 	}
 
-	/// <summary>An Item_Config item put on the track this far ahead of the hero, at lane x.</summary>
+	/// <summary>An Item_Config item put on the track this far ahead of the hero, at lane x, as a track piece does.</summary>
 	private static void Put(int itemId, float ahead, float x)
 	{
 		ItemModel model = ConfigContext.GetInstance().GetItemById(itemId);
@@ -59,7 +66,12 @@ public class RunTests : GameTest
 		Session.itemController.CreateItemOnSpawn(model);
 	}
 
-	private const int Coin = 3101, Stone = 3103, MagnetPickup = 3201;
+	private static void Die()
+	{
+		Hero.heroHP = 1;
+		Put(Stone, 3f, Hero.transform.position.x);
+		Engine.RunSeconds(0.5f);
+	}
 
 	[Fact]
 	public void ARunFromTheMenuStreamsTheTrackChangesLaneOnASwipeAndCountsACoin()
@@ -71,10 +83,10 @@ public class RunTests : GameTest
 
 		EasyTouch.Swipe(EasyTouch.SwipeType.Left);
 		Engine.RunSeconds(0.5f);
-		Assert.Equal(-1.65f, Hero.transform.position.x, 2);
+		Assert.Equal(LeftLane, Hero.transform.position.x, 2);
 
 		int gold = Session.GetPlayGoldCoins(), stars = Session.GetBiaoXianFen();
-		Put(Coin, 3f, -1.65f);
+		Put(Coin, 3f, LeftLane);
 		Engine.RunSeconds(0.5f);
 		Assert.True(Session.GetPlayGoldCoins() > gold);
 		Assert.True(Session.GetBiaoXianFen() > stars);
@@ -83,8 +95,7 @@ public class RunTests : GameTest
 	[Fact]
 	public void AnObstacleCostsOneHpAndAShieldTakesTheNextHitInstead()
 	{
-		StartRun();
-		ClearTrack();
+		StartClearRun();
 		Put(Stone, 3f, 0f);
 		Engine.RunSeconds(0.5f);
 		Assert.Equal(2, Hero.heroHP);
@@ -100,19 +111,32 @@ public class RunTests : GameTest
 	}
 
 	[Fact]
-	public void AMagnetPullsInACoinFromAnotherLaneAndDoubleStarsCountTwoACoin()
+	public void ASwipeUpJumpsAStoneAndASwipeDownSlidesUnderABarrier()
 	{
-		StartRun();
-		ClearTrack();
+		StartClearRun();
+		EasyTouch.Swipe(EasyTouch.SwipeType.Up);
+		Put(Stone, 4f, 0f);
+		Engine.RunSeconds(1);
+		Assert.Equal(3, Hero.heroHP);
+
+		EasyTouch.Swipe(EasyTouch.SwipeType.Down);
+		Put(Barrier, 3f, 0f);
+		Engine.RunSeconds(1);
+		Assert.Equal(3, Hero.heroHP);
+	}
+
+	[Fact]
+	public void AMagnetPullsInCoinsFromAnotherLaneUntilItRunsOutAndDoubleStarsCountTwoACoin()
+	{
+		StartClearRun();
 		int gold = Session.GetPlayGoldCoins();
-		Put(Coin, 3f, 1.65f);
+		Put(Coin, 3f, -LeftLane);
 		Engine.RunSeconds(0.5f);
 		Assert.Equal(gold, Session.GetPlayGoldCoins());
 
 		Put(MagnetPickup, 3f, 0f);
 		Engine.RunSeconds(0.5f);
-		Assert.Equal(SkillStatus.SkillActive, Hero.magentSkillStatus);
-		Put(Coin, 3f, 1.65f);
+		Put(Coin, 3f, -LeftLane);
 		Engine.RunSeconds(0.6f);
 		Assert.Equal(gold + 1, Session.GetPlayGoldCoins());
 
@@ -122,32 +146,34 @@ public class RunTests : GameTest
 		Put(Coin, 3f, 0f);
 		Engine.RunSeconds(0.6f);
 		Assert.Equal(gold + 3, Session.GetPlayGoldCoins());
+
+		Engine.RunSeconds(7);
+		Assert.Equal(SkillStatus.None, Hero.magentSkillStatus);
 	}
 
 	[Fact]
-	public void LosingTheLastHpEndsTheRunWithTheRevivePopAndOnlyAPaidReviveRunsOn()
+	public void LosingTheLastHpEndsTheRunWithTheRevivePopAndOnlyAPaidReviveRunsOnFromTheMiddleLane()
 	{
-		StartRun();
-		ClearTrack();
-		Hero.heroHP = 1;
-		Put(Stone, 3f, 0f);
+		StartClearRun();
+		EasyTouch.Swipe(EasyTouch.SwipeType.Left);
 		Engine.RunSeconds(0.5f);
+		Die();
 		Assert.Equal(HeroLiveStatus.Die, Hero.heroLiveStatus);
 		Assert.Equal(GameStatusEnum.GameOver, GamePlay.main.gameStatus);
 		Engine.RunSeconds(1.5f);
-		GameObject revivePop = PopViewGamePlayControl.getInstance().revivePop;
-		Assert.True(revivePop.activeSelf);
+		Assert.True(Pops.revivePop.activeSelf);
 
 		int gold = Session.GetPlayGoldCoins();
-		Tap(revivePop.GetComponent<NewRelivePanel>().reliveButton.gameObject);
+		GameObject relive = Pops.revivePop.GetComponent<NewRelivePanel>().reliveButton.gameObject;
+		Tap(relive);
 		Engine.RunFrames(2);
-		Assert.True(revivePop.activeSelf);
+		Assert.True(Pops.revivePop.activeSelf);
 		Assert.Equal(HeroLiveStatus.Die, Hero.heroLiveStatus);
 
 		JavaActivity.BillingAnswer = "Success";
-		Tap(revivePop.GetComponent<NewRelivePanel>().reliveButton.gameObject);
+		Tap(relive);
 		Engine.RunSeconds(3.5f);
-		Assert.False(revivePop.activeSelf);
+		Assert.False(Pops.revivePop.activeSelf);
 		Assert.Equal(HeroLiveStatus.Live, Hero.heroLiveStatus);
 		Assert.Equal(GameStatusEnum.Start, GamePlay.main.gameStatus);
 		Assert.Equal(3, Hero.heroHP);
@@ -156,6 +182,8 @@ public class RunTests : GameTest
 		float z = Hero.transform.position.z;
 		Engine.RunSeconds(0.5f);
 		Assert.True(Hero.transform.position.z > z);
+		Assert.Equal(HeroOnRoadPosition.Middle, Session.heroMoveController.getHeroOnRoadPosition());
+		Assert.Equal(0f, Hero.transform.position.x, 2);
 	}
 
 	[Fact]
@@ -164,13 +192,13 @@ public class RunTests : GameTest
 		StartRun();
 		Tap("pauseButton");
 		Assert.Equal(GameStatusEnum.Pause, GamePlay.main.gameStatus);
-		Assert.True(PopViewGamePlayControl.getInstance().everyDayDutyPop.activeSelf);
+		Assert.True(Pops.everyDayDutyPop.activeSelf);
 		float z = Hero.transform.position.z;
 		Engine.RunSeconds(1);
 		Assert.Equal(z, Hero.transform.position.z);
 
 		Tap("continueGameButton");
-		Assert.False(PopViewGamePlayControl.getInstance().everyDayDutyPop.activeSelf);
+		Assert.False(Pops.everyDayDutyPop.activeSelf);
 		Engine.RunSeconds(3.1f);
 		Assert.Equal(GameStatusEnum.Start, GamePlay.main.gameStatus);
 		Engine.RunSeconds(0.5f);
@@ -180,21 +208,19 @@ public class RunTests : GameTest
 	[Fact]
 	public void TheResultsScreenBanksTheRunsStarsAndSavesTheBestScore()
 	{
-		StartRun();
-		ClearTrack();
+		StartClearRun();
 		Put(Coin, 3f, 0f);
 		Engine.RunSeconds(0.5f);
 		int score = Session.GetPlayScore(), runGold = Session.GetPlayGoldCoins();
 		int gold = Session.GetItemModelById(Session.GoldCoinItemId).getCount();
 		Assert.True(score > 0);
-		Hero.heroHP = 1;
-		Put(Stone, 3f, 0f);
-		Engine.RunSeconds(2);
-		Tap(PopViewGamePlayControl.getInstance().revivePop.GetComponent<NewRelivePanel>().closeButton.gameObject);
-		Assert.True(PopViewGamePlayControl.getInstance().settlementPop.activeSelf);
+		Die();
+		Engine.RunSeconds(1.5f);
+		Tap(Pops.revivePop.GetComponent<NewRelivePanel>().closeButton.gameObject);
+		Assert.True(Pops.settlementPop.activeSelf);
 		Assert.Equal(gold + runGold, Session.GetItemModelById(Session.GoldCoinItemId).getCount());
 
-		Tap(PopViewGamePlayControl.getInstance().settlementPop.GetComponent<N115_Settlement>().n115_CloseButton);
+		Tap(Pops.settlementPop.GetComponent<N115_Settlement>().n115_CloseButton);
 		Restart();
 		Assert.Equal(score, PlayerSession.getInstance().PlayerInfo.MaxCount);
 		Assert.Equal(gold + runGold, PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().GoldCoinItemId).getCount());
