@@ -33,6 +33,8 @@ public class PopViewGamePlayControl : MonoBehaviour
     public GameObject weiChatPrizePop;
     public GameObject rechargeTips;
     public GameObject model3D;
+    public GameObject superMaketCloseButton;
+    public GameObject upgradeCloseButton;
 
     public GameObject cunZhangZhuFu;
     public GameObject myyDaLiBao;
@@ -55,6 +57,33 @@ public class PopViewGamePlayControl : MonoBehaviour
     void Awake()
     {
         instance = this;
+    }
+
+    void Start()
+    {
+        UIEventListener.Get(superMaketCloseButton).onClick += CloseSuperMaketPop;
+        UIEventListener.Get(upgradeCloseButton).onClick += CloseUpgradePop;
+    }
+
+    /// <summary>
+    /// The shop opened from the pause popup (PausePop sets IsShowPause) goes back to it, where the
+    /// run is resumed.
+    /// </summary>
+    void CloseSuperMaketPop(GameObject go)
+    {
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
+        superMaket.SetActive(false);
+        if (PlayerSession.getInstance().IsShowPause)
+        {
+            PlayerSession.getInstance().IsShowPause = false;
+            ShowEveryDayDutyPop();
+        }
+    }
+
+    void CloseUpgradePop(GameObject go)
+    {
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
+        upgradePop.SetActive(false);
     }
 
     public void ShowRevivePop()

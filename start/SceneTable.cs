@@ -1,7 +1,8 @@
 // The scene table: which root objects and scripts each of the game's scenes holds (the scenes themselves
 // are not written). Application.LoadLevel builds a scene from it; the editor-wired fields left empty are
 // filled by the engine stand-in with blank placeholders, and only what a placeholder cannot know is set here:
-// the scripts an object carries where the code looks them up, list lengths, children found by name, tags.
+// the scripts an object carries where the code looks them up, list lengths, children found by name, tags,
+// prefab templates under an inactive holder, and the few buttons set in the editor to send a method (UIButtonMessage).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -64,7 +65,7 @@ public static class SceneTable
 		recharge.goodsPrefab = Prefab(prefabs, "RechargeUI", typeof(RechargeUI));
 		GameObject luckDraw = Child(pops.superMaket, "luckDrawPanel");
 		pops.goldBoxPanel = GoldBox(luckDraw, "goldBoxPanel");
-		menu.superMaketButtonSelect = Tabs(pops.superMaket, luckDraw, Child(pops.superMaket, "itemBuyPanel"), recharge.gameObject);
+		menu.superMaketButtonSelect = Tabs(pops.superMaket, luckDraw, ItemShop(pops.superMaket, prefabs), recharge.gameObject);
 
 		// Daily duty and challenges.
 		pops.challenge = Pop(ui, "challenge", typeof(ButtonSelect));
@@ -73,7 +74,41 @@ public static class SceneTable
 		duty.dailyQuestPrefab = QuestRow(prefabs);
 		duty.flyParent = Child(duty.gameObject, "flyParent", typeof(UIPanel)).transform;
 		pops.goldBoxPanelEveryDuty = GoldBox(duty.gameObject, "goldBoxPanelEveryDuty");
-		pops.challengeButtonSelect = menu.challengeButtonSelect = Tabs(pops.challenge, duty.gameObject);
+		// Tab 1 the greeting cards (a prize slot per prize of a card set), 2 the titles to earn or buy, 3 the achievements.
+		GreetingPanel greeting = Child(pops.challenge, "greetingPanel", typeof(GreetingPanel)).GetComponent<GreetingPanel>();
+		greeting.panelParent = Grid(greeting.gameObject);
+		greeting.prefab = Prefab(prefabs, "GreetingUI", typeof(GreetingUI));
+		Sized(greeting, 2, "prize_Icon", "prize_Num");
+		GetTitlesPanel titles = Child(pops.challenge, "getTitlesPanel", typeof(GetTitlesPanel)).GetComponent<GetTitlesPanel>();
+		titles.panelParent = Grid(titles.gameObject);
+		GetTitlesUI title = Prefab(prefabs, "GetTitlesUI", typeof(GetTitlesUI)).GetComponent<GetTitlesUI>();
+		title.titleJumpGameObject = Sends(title.gameObject, "titleJumpGameObject", "JumpHandler");
+		titles.getTitlesPrefab = title.gameObject;
+		AchieveListPanel achieves = Child(pops.challenge, "achieveListPanel", typeof(AchieveListPanel)).GetComponent<AchieveListPanel>();
+		achieves.panelParent = Grid(achieves.gameObject);
+		achieves.achievePrefab = Prefab(prefabs, "Achieve", typeof(Achieve));
+		pops.challengeButtonSelect = menu.challengeButtonSelect = Tabs(pops.challenge, duty.gameObject, greeting.gameObject, titles.gameObject, achieves.gameObject);
+
+		// Activities: a card per activity.
+		ActivityPopupPanel activities = Pop(ui, "activityLevel", typeof(ActivityPopupPanel)).GetComponent<ActivityPopupPanel>();
+		pops.activityLevel = activities.gameObject;
+		activities.activityParent = Grid(activities.gameObject, "activityParent");
+		activities.activityPrefab = Prefab(prefabs, "Activity", typeof(Activity));
+
+		// Challenge levels (PanelController's ChallengePanel): a map slot per level, the level's pop (a prize per star).
+		RiskLevelMap map = Prefab(prefabs, "RiskLevelMap", typeof(RiskLevelMap)).GetComponent<RiskLevelMap>();
+		panels.challengePrefab = map.gameObject;
+		Sized(map, ConfigContext.GetInstance().GetRiskLevelModelList().Count, "riskLevelPositions");
+		map.riskLevelPop = Pop(map.gameObject, "riskLevelPop", typeof(RiskLevelPop)).GetComponent<RiskLevelPop>();
+		Sized(map.riskLevelPop, 3, "star_Prize_Icon", "star_Prize_Num", "masks", "haveGets");
+		RiskLevelUI level = Prefab(prefabs, "RiskLevelUI", typeof(RiskLevelUI)).GetComponent<RiskLevelUI>();
+		level.button = Child(level.gameObject, "button", typeof(BoxCollider)).transform;
+		Sized(level, 3, "riskLevelStarCount");
+		map.riskLevelPrefab = level.gameObject;
+
+		// A locked hero or outfit: the unlock pop; an unlocked one: the upgrade pop.
+		pops.unClockRole = Pop(ui, "unClockRole", typeof(PopUnlockHeroPanel));
+		pops.update = UpgradePop(ui, "update", prefabs);
 
 		// Rank list and red bags.
 		pops.rankAndRedenvelops = Pop(ui, "rankAndRedenvelops", typeof(ButtonSelect));
@@ -95,9 +130,17 @@ public static class SceneTable
 		info.titleNotGetPrefab = Prefab(prefabs, "titleNotGetPrefab", typeof(PlayInfo_TileNameUI));
 		info.alertNamePop = Pop(info.gameObject, "alertNamePop", typeof(UserLoginPanel));
 
+		// The notices (from the phone's side), a row each.
+		NoticePanel notices = Pop(ui, "gongGao", typeof(NoticePanel)).GetComponent<NoticePanel>();
+		pops.gongGao = notices.gameObject;
+		notices.panelParent = Grid(notices.gameObject);
+		notices.LabelPrefab = Prefab(prefabs, "NoticeUI", typeof(NoticeUI));
+
 		pops.rechargeTips = RechargeTips(ui);
 		pops.showFinishTitleSuccess = Pop(ui, "showFinishTitleSuccess", typeof(ShowFinishTitleSuccess));
 		pops.showHeroUnlockSuccess = Pop(ui, "showHeroUnlockSuccess", typeof(ShowUnlockHeroSuccess));
+		pops.prize360LoginPop = Pop(ui, "prize360LoginPop", typeof(Login360Prize));
+		pops.weiChatSharePop = Pop(ui, "weiChatSharePop", typeof(WeiChatSharePrize));
 		GiftPacks(ui, pops);
 	}
 
@@ -141,6 +184,10 @@ public static class SceneTable
 			typeof(GamePlayPanel).GetField(side + "ForeGround").SetValue(gamePlayPanel, Child(bar, side + "ForeGround", typeof(UISprite)).GetComponent<UISprite>());
 		}
 		ui.GetComponent<GamePlayPanelController>().gamePlayPrefab = panel;
+		// A challenge level's bar: its three stars light up as the level's goals are reached.
+		RiskLevelDataController levelData = Child(panel, "riskLevelGameObjcet", typeof(RiskLevelDataController)).GetComponent<RiskLevelDataController>();
+		gamePlayPanel.riskLevelGameObjcet = levelData.gameObject;
+		Sized(levelData, 3, "starAnimation");
 
 		PopViewGamePlayControl pops = ui.GetComponent<PopViewGamePlayControl>();
 		pops.revivePop = Pop(ui, "revivePop", typeof(NewRelivePanel));
@@ -150,6 +197,21 @@ public static class SceneTable
 		pops.everyDayDutyPop = pause.gameObject;
 		pause.panelParent = Grid(pause.gameObject);
 		pause.dailyQuestPrefab = QuestRow(prefabs);
+		// An activity's end: the six prize cards (and the way home) or the failure; a challenge level's result.
+		ActivitySuccessPanel victory = Pop(ui, "victoryPop", typeof(ActivitySuccessPanel)).GetComponent<ActivitySuccessPanel>();
+		pops.victoryPop = victory.gameObject;
+		Sized(victory, 6, "getTipsList");
+		Sends(victory.gameObject, "closeButton", "CloseButtonButtonHandler");
+		pops.failurePop = Pop(ui, "failurePop", typeof(ActivityFalurePanel));
+		pops.riskLevelPop = Pop(ui, "riskLevelPop", typeof(RiskLevelSuccessPanel));
+		Sized(pops.riskLevelPop.GetComponent<RiskLevelSuccessPanel>(), 3, "star_Prize_Icon", "star_Prize_Num", "masks", "isGetIcon");
+		// The hero's upgrade (from the revive pop) and the item shop (from the pause pop), each with its close button.
+		pops.upgradePop = UpgradePop(ui, "upgradePop", prefabs);
+		pops.upgradeCloseButton = Child(pops.upgradePop, "upgradeCloseButton");
+		pops.superMaket = Pop(ui, "superMaket");
+		ItemShop(pops.superMaket, prefabs);
+		pops.superMaketCloseButton = Child(pops.superMaket, "superMaketCloseButton");
+		pops.weiChatPrizePop = Pop(ui, "weiChatPrizePop", typeof(WeiChatSharePrize));
 		pops.rechargeTips = RechargeTips(ui);
 		pops.finishTitlePop = Pop(ui, "finishTitlePop", typeof(ShowFinishTitleSuccess));
 		pops.unlockHeroSuccessPop = Pop(ui, "unlockHeroSuccessPop", typeof(ShowUnlockHeroSuccess));
@@ -163,6 +225,45 @@ public static class SceneTable
 		quest.prize_Icon = Many<UISprite>(quest.gameObject, "prize_Icon", 1);
 		quest.prize_Count = Many<UILabel>(quest.gameObject, "prize_Count", 1);
 		return quest.gameObject;
+	}
+
+	/// <summary>The shop's items: a row per shop entry, then the village chief's pack as a row.</summary>
+	private static GameObject ItemShop(GameObject parent, GameObject prefabs)
+	{
+		ItemBuyPanel shop = Child(parent, "itemBuyPanel", typeof(ItemBuyPanel)).GetComponent<ItemBuyPanel>();
+		shop.panelParent = Grid(shop.gameObject);
+		shop.toolsPrefab = Prefab(prefabs, "Item", typeof(Item));
+		shop.cunZhangZhuFuPrefab = PackRow(prefabs, LiBaoZhuFuEnum.CunZhangZhuFu);
+		shop.cunZhangLiWuPrefab = PackRow(prefabs, LiBaoZhuFuEnum.CunZhangLiWu);
+		shop.cunZhangXinFaMingPrefab = PackRow(prefabs, LiBaoZhuFuEnum.CunZhangXinFaMing);
+		return shop.gameObject;
+	}
+
+	private static GameObject PackRow(GameObject prefabs, LiBaoZhuFuEnum pack)
+	{
+		LibaoZhuFu row = Prefab(prefabs, pack + "Row", typeof(LibaoZhuFu)).GetComponent<LibaoZhuFu>();
+		row.liBaoZhuFu = pack;
+		row.whereDisplayLiBao = WhereDisplayLiBao.DisplayInItemList;
+		return row.gameObject;
+	}
+
+	/// <summary>The hero's upgrade pop: tab hero level (a star per level, a heart per HP at full level and one
+	/// for an outfit's extra heart, in the current and the next column) and tab skills (a row per skill).</summary>
+	private static GameObject UpgradePop(GameObject parent, string name, GameObject prefabs)
+	{
+		HeroLvUpAndSkillLvUpPanel pop = Pop(parent, name, typeof(HeroLvUpAndSkillLvUpPanel)).GetComponent<HeroLvUpAndSkillLvUpPanel>();
+		NewUpgradePanel hero = Child(pop.gameObject, "heroLvUpGameObject", typeof(NewUpgradePanel)).GetComponent<NewUpgradePanel>();
+		pop.heroLvUpGameObject = hero.gameObject;
+		int fullLv = PlayerSession.getInstance().FullLv;
+		Sized(hero, fullLv, "oldStarSprites", "newStarSprites");
+		Sized(hero, ConfigContext.GetInstance().GetHeroLvByLv(fullLv).HP + 1, "oldHpSprites", "newHpSprites");
+		SkillLvUpPanel skills = Pop(pop.gameObject, "skillLvUpGameObject", typeof(SkillLvUpPanel)).GetComponent<SkillLvUpPanel>();
+		pop.skillLvUpGameObject = skills.gameObject;
+		skills.parent = Grid(skills.gameObject, "parent");
+		SkillLvUp skill = Prefab(prefabs, "SkillLvUp", typeof(SkillLvUp)).GetComponent<SkillLvUp>();
+		Sized(skill, 5, "skillStars");
+		skills.SkillLvUpPrefab = skill.gameObject;
+		return pop.gameObject;
 	}
 
 	/// <summary>The top-up offer shown when an item costs more than the player has.</summary>
@@ -206,9 +307,35 @@ public static class SceneTable
 	}
 
 	/// <summary>The grid a list panel fills ("panelParent").</summary>
-	private static Transform Grid(GameObject panel)
+	private static Transform Grid(GameObject panel, string name = "panelParent")
 	{
-		return Child(panel, "panelParent", typeof(UIGrid)).transform;
+		return Child(panel, name, typeof(UIGrid)).transform;
+	}
+
+	/// <summary>Those array or List fields of the script get n children each, name0, name1, ..., of the element type.</summary>
+	private static void Sized(Component script, int n, params string[] fields)
+	{
+		foreach (string name in fields)
+		{
+			System.Reflection.FieldInfo field = script.GetType().GetField(name);
+			Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType.GetGenericArguments()[0];
+			Array items = Array.CreateInstance(type, n);
+			for (int i = 0; i < n; i++)
+			{
+				GameObject go = Child(script.gameObject, name + i);
+				items.SetValue(type == typeof(GameObject) ? go : type == typeof(Transform) ? go.transform : (object)go.AddComponent(type), i);
+			}
+			field.SetValue(script, field.FieldType.IsArray ? items : Activator.CreateInstance(field.FieldType, items));
+		}
+	}
+
+	/// <summary>A button set in the editor to send that method to the script's object (NGUI's UIButtonMessage).</summary>
+	private static GameObject Sends(GameObject target, string name, string method)
+	{
+		UIButtonMessage button = Child(target, name, typeof(UIButtonMessage)).GetComponent<UIButtonMessage>();
+		button.target = target;
+		button.functionName = method;
+		return button.gameObject;
 	}
 
 	/// <summary>The tab bar on that object: a button and a content panel per tab.</summary>
