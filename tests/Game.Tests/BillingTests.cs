@@ -64,4 +64,17 @@ public class BillingTests : GameTest
 		Engine.RunFrames(2);
 		Assert.Equal(1, PlayerSession.getInstance().GetClothesModelById(95002).IsUnLock);
 	}
+
+	[Fact]
+	public void BuyingWithTooLittleGoldSpendsNothingAndOffersTheSmallestTopUpThatCovers()
+	{
+		Program.Run("wait 6");
+		int gold = Count(PlayerSession.getInstance().GoldCoinItemId);
+		Assert.False(BuyAndRechargeUtil.Buy(PlayerSession.getInstance().GoldCoinItemId, gold + 6000, null));
+		Assert.Equal(gold, Count(PlayerSession.getInstance().GoldCoinItemId));
+		Assert.Equal("recharge_star2", Program.FindActive("rechargeTips").GetComponent<RechargeUI>().iconSprite.spriteName);
+
+		Assert.True(BuyAndRechargeUtil.Buy(PlayerSession.getInstance().GoldCoinItemId, gold, null));
+		Assert.Equal(0, Count(PlayerSession.getInstance().GoldCoinItemId));
+	}
 }

@@ -8,7 +8,6 @@ public class ConfigTests : GameTest
 	[Fact]
 	public void EveryTableLoadsWithoutAnErrorLine()
 	{
-		typeof(ConfigContext).GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
 		StringWriter output = new StringWriter();
 		TextWriter console = Console.Out;
 		Console.SetOut(output);

@@ -57,4 +57,47 @@ public class SessionTests : GameTest
 		Assert.Equal("2010/01/01", PlayerSession.getInstance().PlayerInfo.OldDateStr);
 		Assert.Equal(3, PlayerSession.getInstance().PlayerInfo.SignInDays);
 	}
+
+	private static string DaysAgo(int days)
+	{
+		System.DateTime day = System.DateTime.Now.AddDays(-days);
+		return day.Year + "/" + day.Month + "/" + day.Day;
+	}
+
+	[Fact]
+	public void ANewDayCountsTheDaysSinceTheLastStartAndOpensTheMissedDaysForMakeUp()
+	{
+		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
+		PlayerSession session = PlayerSession.getInstance();
+		session.SaveDateInfo(DaysAgo(3));
+		session.SaveSignInCount(2);
+		session.SaveHaveSignInByDay(1);
+		session.SaveToDayHaveSignIn(1);
+
+		Application.LoadLevel(SceneTable.StartupScene);
+		Engine.RunSeconds(5);
+		Assert.Equal(5, session.PlayerInfo.SignInDays);
+		Assert.Equal(0, session.PlayerInfo.IsSignIn);
+		Assert.Equal(0, session.GetSignInModelByDay(1).IsCanBuQian);
+		Assert.Equal(1, session.GetSignInModelByDay(2).IsCanBuQian);
+		Assert.Equal(0, session.GetSignInModelByDay(5).IsCanBuQian);
+
+		// The same day again changes nothing.
+		Restart();
+		Application.LoadLevel(SceneTable.StartupScene);
+		Engine.RunSeconds(5);
+		Assert.Equal(5, PlayerSession.getInstance().PlayerInfo.SignInDays);
+	}
+
+	[Fact]
+	public void ANewPlayersFirstDayCountsOneWhateverTheGapAndStartsTheWeekAfresh()
+	{
+		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
+		PlayerSession.getInstance().SaveHaveSignInByDay(3);
+		Restart();
+		Application.LoadLevel(SceneTable.StartupScene);
+		Engine.RunSeconds(5);
+		Assert.Equal(1, PlayerSession.getInstance().PlayerInfo.SignInDays);
+		Assert.Equal(0, PlayerSession.getInstance().GetSignInModelByDay(3).IsSignIn);
+	}
 }

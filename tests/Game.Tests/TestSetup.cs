@@ -27,14 +27,14 @@ public abstract class GameTest : IDisposable
 		PlayerPrefs.Folder = prefsFolder;
 	}
 
-	/// <summary>Drops the game's singletons (a static field of the class's own type), all but the read-only tables.</summary>
+	/// <summary>Drops the game's singletons (a static field of the class's own type): the tables too, as the session shares their rows.</summary>
 	private static void ForgetSingletons()
 	{
 		foreach (Type type in typeof(PlayerSession).Assembly.GetTypes())
 		{
 			foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
 			{
-				if (field.FieldType == type && type != typeof(ConfigContext) && !field.IsLiteral && !field.IsInitOnly)
+				if (field.FieldType == type && !field.IsLiteral && !field.IsInitOnly)
 				{
 					field.SetValue(null, null);
 				}
