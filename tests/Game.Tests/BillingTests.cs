@@ -8,7 +8,6 @@ public class BillingTests : GameTest
 {
 	public BillingTests()
 	{
-		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		Application.LoadLevel(SceneTable.StartupScene);
 		Engine.RunFrames(2);
 	}

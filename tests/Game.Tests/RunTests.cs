@@ -37,7 +37,6 @@ public class RunTests : GameTest
 	/// and the 3-2-1 pass, and the hero runs in the middle lane under the player's control.</summary>
 	private static void StartRun()
 	{
-		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		Application.LoadLevel(SceneTable.StartupScene);
 		Engine.RunSeconds(6);
 		Session.SaveFirstPlayGame();

@@ -12,7 +12,6 @@ public class SessionTests : GameTest
 	[Fact]
 	public void AFreshSessionStartsWithTheFirstRunValuesAndTheStartingGrantComesOnce()
 	{
-		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		Assert.Equal("2010/01/01", PlayerSession.getInstance().PlayerInfo.OldDateStr);
 		Assert.Equal(1, PlayerSession.getInstance().PlayerInfo.IsFirstInitGame);
 		Assert.Equal(0, Gold());
@@ -67,7 +66,6 @@ public class SessionTests : GameTest
 	[Fact]
 	public void ANewDayCountsTheDaysSinceTheLastStartAndOpensTheMissedDaysForMakeUp()
 	{
-		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		PlayerSession session = PlayerSession.getInstance();
 		session.SaveDateInfo(DaysAgo(3));
 		session.SaveSignInCount(2);
@@ -92,7 +90,6 @@ public class SessionTests : GameTest
 	[Fact]
 	public void ANewPlayersFirstDayCountsOneWhateverTheGapAndStartsTheWeekAfresh()
 	{
-		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		PlayerSession.getInstance().SaveHaveSignInByDay(3);
 		Restart();
 		Application.LoadLevel(SceneTable.StartupScene);

@@ -5,7 +5,6 @@ public class StartTests : GameTest
 {
 	public StartTests()
 	{
-		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		UnityEngine.Application.LoadLevel(SceneTable.StartupScene);
 	}
 

@@ -1,5 +1,5 @@
 // The engine stand-in keeps its state in statics, so the tests run one at a time, each on a fresh engine,
-// its own PlayerPrefs folder and the start's scene table.
+// its own PlayerPrefs folder and the start's scene table, offline unless a test starts its own server.
 using System;
 using System.IO;
 using UnityEngine;
@@ -16,6 +16,7 @@ public abstract class GameTest : IDisposable
 		Engine.Reset();
 		ForgetSingletons();
 		PlayerPrefs.Folder = prefsFolder;
+		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		SceneTable.Register();
 	}
 

@@ -6,7 +6,6 @@ public class UiTests : GameTest
 {
 	public UiTests()
 	{
-		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:9/";
 		Application.LoadLevel(SceneTable.StartupScene);
 		Program.Run("wait 6");
 	}
