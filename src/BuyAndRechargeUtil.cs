@@ -591,7 +591,7 @@ public class BuyAndRechargeUtil  {
         LuckDrawFinish=luckDrawFinishFuc;
         List<LuckDrawModel> list=ConfigContext.GetInstance().GetLuckDrawList();
         int weight=PlayerSession.getInstance().PlayerInfo.TotalWeight;
-        int rand=Random.Range(1,weight);
+        int rand=Random.Range(1,weight+1);
         LuckDrawModel result=null;
         int summer=0;
         for(int i=0;i<list.Count;i++)
@@ -642,7 +642,7 @@ public class BuyAndRechargeUtil  {
     {
         List<LuckDrawModel> list=ConfigContext.GetInstance().GetLuckDrawList();
         int weight=PlayerSession.getInstance().TotalWeight;
-        int rand=Random.Range(1,weight);
+        int rand=Random.Range(1,weight+1);
         LuckDrawModel result=null;
         int summer=0;
         for(int i=0;i<list.Count;i++)
