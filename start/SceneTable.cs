@@ -73,7 +73,13 @@ public static class SceneTable
 		duty.panelParent = Grid(duty.gameObject);
 		duty.dailyQuestPrefab = QuestRow(prefabs);
 		duty.flyParent = Child(duty.gameObject, "flyParent", typeof(UIPanel)).transform;
-		pops.goldBoxPanelEveryDuty = GoldBox(duty.gameObject, "goldBoxPanelEveryDuty");
+		// The day's box: its button shows the quests done, and opens the box once, free, when all are done.
+		DailyQuestGoldBox dutyBox = Child(duty.gameObject, "dailyQuestGoldBox", typeof(DailyQuestGoldBox)).GetComponent<DailyQuestGoldBox>();
+		dutyBox.isInGamePlaySence = false;
+		dutyBox.goldBoxTransform = Child(dutyBox.gameObject, "goldBoxTransform", typeof(UISprite)).transform;
+		dutyBox.myGoldBoxPanel = pops.goldBoxPanelEveryDuty = GoldBox(dutyBox.gameObject, "goldBoxPanelEveryDuty");
+		dutyBox.myGoldBoxPanel.openGoldBoxSence = OpenGoldBoxSence.Free;
+		dutyBox.glodBoxGameObjce = dutyBox.myGoldBoxPanel.gameObject;
 		// Tab 1 the greeting cards (a prize slot per prize of a card set), 2 the titles to earn or buy, 3 the achievements.
 		GreetingPanel greeting = Child(pops.challenge, "greetingPanel", typeof(GreetingPanel)).GetComponent<GreetingPanel>();
 		greeting.panelParent = Grid(greeting.gameObject);
@@ -83,10 +89,15 @@ public static class SceneTable
 		titles.panelParent = Grid(titles.gameObject);
 		GetTitlesUI title = Prefab(prefabs, "GetTitlesUI", typeof(GetTitlesUI)).GetComponent<GetTitlesUI>();
 		title.titleJumpGameObject = Sends(title.gameObject, "titleJumpGameObject", "JumpHandler");
+		title.titleSelectGameObject = Child(title.gameObject, "titleSelectGameObject");
+		title.titleSelectButton = Child(title.titleSelectGameObject, "titleSelectButton").transform;
 		titles.getTitlesPrefab = title.gameObject;
 		AchieveListPanel achieves = Child(pops.challenge, "achieveListPanel", typeof(AchieveListPanel)).GetComponent<AchieveListPanel>();
 		achieves.panelParent = Grid(achieves.gameObject);
-		achieves.achievePrefab = Prefab(prefabs, "Achieve", typeof(Achieve));
+		Achieve achieve = Prefab(prefabs, "Achieve", typeof(Achieve)).GetComponent<Achieve>();
+		achieve.finishGameObject = Child(achieve.gameObject, "finishGameObject");
+		achieve.getPrizeButton = Child(achieve.finishGameObject, "getPrizeButton").transform;
+		achieves.achievePrefab = achieve.gameObject;
 		pops.challengeButtonSelect = menu.challengeButtonSelect = Tabs(pops.challenge, duty.gameObject, greeting.gameObject, titles.gameObject, achieves.gameObject);
 
 		// Activities: a card per activity.
@@ -128,6 +139,7 @@ public static class SceneTable
 		info.panelParent = Child(info.gameObject, "panelParent", typeof(UITable)).transform;
 		info.titlePrefab = Prefab(prefabs, "titlePrefab", typeof(PlayInfo_TileNameUI));
 		info.titleNotGetPrefab = Prefab(prefabs, "titleNotGetPrefab", typeof(PlayInfo_TileNameUI));
+		info.titleNotGetPrefab.GetComponent<PlayInfo_TileNameUI>().tileNameType = TileNameType.NotGet;
 		info.alertNamePop = Pop(info.gameObject, "alertNamePop", typeof(UserLoginPanel));
 
 		// The notices (from the phone's side), a row each.
@@ -154,6 +166,8 @@ public static class SceneTable
 		// The body stands on its feet: its 2-unit capsule from the ground up.
 		hero.GetComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
 		HeroController heroController = hero.GetComponent<HeroController>();
+		// The node the body hangs on, which both hero scripts move and the camera finds by name.
+		heroController.heroNode = hero.GetComponent<HeroMoveController>().heroNode = Child(hero, "HeroNode").transform;
 		heroController.xichengqiObject = Child(hero, "xichengqiObject", typeof(XiChengQi));
 		CameraPoint cameraPoint = Child(hero, "CameraPoint", typeof(CameraPoint)).GetComponent<CameraPoint>();
 		cameraPoint.heroNode = hero.transform;
@@ -204,7 +218,10 @@ public static class SceneTable
 		Sends(victory.gameObject, "closeButton", "CloseButtonButtonHandler");
 		pops.failurePop = Pop(ui, "failurePop", typeof(ActivityFalurePanel));
 		pops.riskLevelPop = Pop(ui, "riskLevelPop", typeof(RiskLevelSuccessPanel));
-		Sized(pops.riskLevelPop.GetComponent<RiskLevelSuccessPanel>(), 3, "star_Prize_Icon", "star_Prize_Num", "masks", "isGetIcon");
+		RiskLevelSuccessPanel levelResult = pops.riskLevelPop.GetComponent<RiskLevelSuccessPanel>();
+		Sized(levelResult, 3, "star_Prize_Icon", "star_Prize_Num", "masks", "isGetIcon");
+		levelResult.successButtonGameObject = Child(levelResult.gameObject, "successButtonGameObject");
+		levelResult.nextLevelButton = Child(levelResult.successButtonGameObject, "nextLevelButton").transform;
 		// The hero's upgrade (from the revive pop) and the item shop (from the pause pop), each with its close button.
 		pops.upgradePop = UpgradePop(ui, "upgradePop", prefabs);
 		pops.upgradeCloseButton = Child(pops.upgradePop, "upgradeCloseButton");
@@ -218,12 +235,14 @@ public static class SceneTable
 		GiftPacks(ui, pops);
 	}
 
-	/// <summary>A daily quest row: each quest has one prize.</summary>
+	/// <summary>A daily quest row: each quest has one prize; its claim button is inside the part shown while it can be claimed.</summary>
 	private static GameObject QuestRow(GameObject prefabs)
 	{
 		DailyQuestUI quest = Prefab(prefabs, "DailyQuestUI", typeof(DailyQuestUI)).GetComponent<DailyQuestUI>();
 		quest.prize_Icon = Many<UISprite>(quest.gameObject, "prize_Icon", 1);
 		quest.prize_Count = Many<UILabel>(quest.gameObject, "prize_Count", 1);
+		quest.prize_GameObjcet = Child(quest.gameObject, "prize_GameObjcet");
+		quest.prize_Button = Child(quest.prize_GameObjcet, "prize_Button").transform;
 		return quest.gameObject;
 	}
 
@@ -286,7 +305,7 @@ public static class SceneTable
 		}
 	}
 
-	/// <summary>A gold box of the menu (luck draw): the box that opens and the prizes it shows; time goes on after.</summary>
+	/// <summary>A gold box opened as the menu's luck draw (paid): the box that opens and the prizes it shows; time goes on after.</summary>
 	private static GoldBoxPanel GoldBox(GameObject parent, string name)
 	{
 		GoldBoxPanel box = Child(parent, name, typeof(GoldBoxPanel)).GetComponent<GoldBoxPanel>();
