@@ -29,6 +29,8 @@ public class GameAssetPool
 
     // Item_Config id of the snail the hero rides (WoNiuSkill).
     public static int WoNiuItemId = 3020;
+    // Item_Config id of the missile the boss drops in its lightning phase (DaoDanOnRoad).
+    public static int DaoDanItemId = 3301;
 
     // Tile_Config ids: the first piece and the guide piece of each scene, and the scene-change piece.
     public static int MapStartId = 101;
@@ -121,13 +123,19 @@ public class GameAssetPool
     }
 
     /// <summary>
-    /// A track piece: MapTile, its end point (where the next piece starts, the row's distance
-    /// ahead) and its item spawn points, two rows 20 units apart in the three lanes.
+    /// A track piece: MapTile, the trigger across its start (MapTileTrigger), its end point (where
+    /// the next piece starts, the row's distance ahead) and its item spawn points, two rows 20
+    /// units apart in the three lanes.
     /// </summary>
     private void MakeTile(GameObject prefab, TileModel tileModel)
     {
         float length = tileModel.getDistance() > 0 ? tileModel.getDistance() : TileLength;
         MapTile tile = prefab.AddComponent<MapTile>();
+        BoxCollider entry = prefab.AddComponent<BoxCollider>();
+        entry.isTrigger = true;
+        entry.center = new Vector3(0f, 10f, 0.5f);
+        entry.size = new Vector3(4 * LaneOffset, 20f, 1f);
+        prefab.AddComponent<MapTileTrigger>();
         tile.holes = new BoxCollider[0];
         tile.spawnPoints = new Transform[0];
         tile.itemList = new List<int>();
@@ -191,6 +199,11 @@ public class GameAssetPool
                 item.obstructs = new DynamicObstruct[] { bucket };
                 break;
             default:
+                if (itemModel.id == DaoDanItemId)
+                {
+                    item = prefab.AddComponent<DaoDanOnRoad>();
+                    break;
+                }
                 item = prefab.AddComponent<ItemRoot>();
                 prefab.tag = GetSkillTag(itemModel.SkillId);
                 break;
@@ -213,7 +226,7 @@ public class GameAssetPool
 
     /// <summary>
     /// A hero, outfit or boss model: HeroInfo with its Animator and mesh, and the FlyBone the hero's
-    /// magnet is hung on.
+    /// magnet is hung on; a boss also flies off when beaten (BossOverAnimation).
     /// </summary>
     private void MakeHero(GameObject prefab, string name)
     {
@@ -242,6 +255,12 @@ public class GameAssetPool
                 if (hero.Name == name)
                 {
                     heroInfo.id = hero.Id;
+                    if (hero.GetHeroType() == HeroType.Boss)
+                    {
+                        BossOverAnimation over = prefab.AddComponent<BossOverAnimation>();
+                        over.tweenRotation = prefab.AddComponent<TweenRotation>();
+                        over.boomPrizeEffect = AddChild(prefab.transform, "boomPrizeEffect", Vector3.zero).gameObject;
+                    }
                     return;
                 }
             }

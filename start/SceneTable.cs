@@ -169,6 +169,10 @@ public static class SceneTable
 		// The node the body hangs on, which both hero scripts move and the camera finds by name.
 		heroController.heroNode = hero.GetComponent<HeroMoveController>().heroNode = Child(hero, "HeroNode").transform;
 		heroController.xichengqiObject = Child(hero, "xichengqiObject", typeof(XiChengQi));
+		// The hero's missile launcher (fired at the boss by a missile picked up on the road): a curve point a side, the missile template.
+		DaoDanShotingController launcher = Child(hero, "DaoDanShotingController", typeof(DaoDanShotingController)).GetComponent<DaoDanShotingController>();
+		Sized(launcher, 1, "leftP2", "leftP3", "rightP2", "rightP3");
+		launcher.daoDanFlyPrefab = Prefab(prefabs, "DaoDanFly", typeof(DaoDanFly));
 		CameraPoint cameraPoint = Child(hero, "CameraPoint", typeof(CameraPoint)).GetComponent<CameraPoint>();
 		cameraPoint.heroNode = hero.transform;
 		GameObject camera = Root("Main Camera", typeof(Camera), typeof(SmoothFollow), typeof(CameraController));

@@ -1,0 +1,57 @@
+// The track pieces' own triggers, in runs from the menu: a piece's speed, the boss fight from its piece to its end
+// by the missiles, and an activity that lays its pieces to its end.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TrackTests : GameTest
+{
+	private static PlayerSession Session { get { return PlayerSession.getInstance(); } }
+	private static HeroController Hero { get { return Session.heroController; } }
+
+	public TrackTests()
+	{
+		Application.LoadLevel(SceneTable.StartupScene);
+		Engine.RunSeconds(6);
+		Session.SaveFirstPlayGame();
+		Program.Run("tap selectHeroNext");
+		Program.Run("tap selectHeroNext");
+	}
+
+	/// <summary>Runs until the condition holds, at most that many seconds; whether it held.</summary>
+	private static bool RunUntil(System.Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds && !condition(); t += 0.5f)
+		{
+			Engine.RunSeconds(0.5f);
+		}
+		return condition();
+	}
+
+	[Fact]
+	public void TheHeroTakesThePiecesSpeedAndTheBossOfPieceSixtyIsBeatenByMissilesThenItemsComeBack()
+	{
+		Program.Run("tap StartGameHandlerMenu");
+		Engine.RunSeconds(10);
+		Hero.heroHP = 1000;
+		Assert.Equal(ConfigContext.GetInstance().GetTileSpeedByTilesCount(1).getHeroSpeed(), Session.heroMoveController.getMoveSpeed());
+
+		Assert.True(RunUntil(() => Hero.gameType == GameTypeEnum.Boss, 150));
+		Assert.True(RunUntil(() => Hero.gameType == GameTypeEnum.Normal, 60));
+		Assert.Equal(0, Session.BossHp);
+		Engine.RunSeconds(10);
+		Assert.Contains(Object.FindObjectsOfType<ItemSpawn>(), item => item.gameObject.activeInHierarchy && item.transform.position.z > Hero.transform.position.z);
+	}
+
+	[Fact]
+	public void AnActivityLaysItsPiecesToItsEndAndShowsItsResult()
+	{
+		Program.Run("tap n115_challengeButtonActivityLevel");
+		Program.Run("wait 1");
+		Program.Run("tap startActivity");
+		Engine.RunSeconds(8);
+		Hero.heroHP = 1000;
+		Assert.True(RunUntil(() => PopViewGamePlayControl.getInstance().victoryPop.activeSelf, 60));
+		Assert.True(Session.MapTileCount > ConfigContext.GetInstance().GetActivityById(Session.NowActivityId).getEndTileCount());
+	}
+}
