@@ -40,7 +40,7 @@ public static class Program
 		return 0;
 	}
 
-	/// <summary>One typed command; false on quit.</summary>
+	/// <summary>One typed command; false on quit (or when the game called Application.Quit).</summary>
 	public static bool Run(string line)
 	{
 		string[] words = line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
@@ -68,6 +68,18 @@ public static class Program
 				Engine.RunFrames(1);
 			}
 			break;
+		case "type":
+			string[] nameText = arg.Split(new[] { ' ' }, 2);
+			GameObject field = FindActive(nameText[0]);
+			if (field == null || field.GetComponent<UILabel>() == null)
+			{
+				Console.WriteLine("no active label named " + nameText[0]);
+			}
+			else
+			{
+				field.GetComponent<UILabel>().text = nameText.Length > 1 ? nameText[1] : "";
+			}
+			break;
 		case "swipe":
 			EasyTouch.Swipe((EasyTouch.SwipeType)Enum.Parse(typeof(EasyTouch.SwipeType), arg, true));
 			Engine.RunFrames(1);
@@ -80,24 +92,31 @@ public static class Program
 			Console.Write(Screen());
 			break;
 		default:
-			Console.WriteLine("commands: tap NAME, swipe left|right|up|down, wait SECONDS, giftcode CODE, show, quit");
+			Console.WriteLine("commands: tap NAME[#N], type NAME TEXT, swipe left|right|up|down, wait SECONDS, giftcode CODE, show, quit");
 			break;
 		}
-		return true;
+		return !Application.quitRequested;
 	}
 
 	/// <summary>Game time passes at 60 frames a second; while a server request is pending, real time passes
-	/// too (1 ms a frame), and the wait ends only when no request is pending (at most 5 s more).</summary>
+	/// too (1 ms a frame), and the wait ends only when no request is pending (at most 5 s more) and the
+	/// frames an answer starts (its scene switch) have run: 30 frames after it came in.</summary>
 	public static void Wait(float seconds)
 	{
 		int frames = (int)Math.Ceiling(seconds * 60f - 1e-3);
+		int answered = -30;
 		System.Diagnostics.Stopwatch extra = null;
-		for (int i = 0; i < frames || (ServerBusy() && (extra ?? (extra = System.Diagnostics.Stopwatch.StartNew())).ElapsedMilliseconds < 5000); i++)
+		for (int i = 0; i < frames || i <= answered + 30 || (ServerBusy() && (extra ?? (extra = System.Diagnostics.Stopwatch.StartNew())).ElapsedMilliseconds < 5000); i++)
 		{
+			bool busy = ServerBusy();
 			Engine.Tick(1f / 60f);
 			if (ServerBusy())
 			{
 				System.Threading.Thread.Sleep(1);
+			}
+			else if (busy)
+			{
+				answered = i;
 			}
 		}
 	}
@@ -107,9 +126,16 @@ public static class Program
 		return LoadingController.Instance != null && LoadingController.Instance.loginProxy.GetIsBusy();
 	}
 
-	/// <summary>The active object of that name (a path "a/b" also works), the last created first.</summary>
+	/// <summary>The active object of that name (a path "a/b" also works): GameObject.Find's first match;
+	/// NAME#N the N-th active one of that name in creation order (#1 the first).</summary>
 	public static GameObject FindActive(string name)
 	{
+		int hash = name.LastIndexOf('#');
+		if (hash > 0)
+		{
+			return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+				.Where(g => g.name == name.Substring(0, hash)).ElementAtOrDefault(int.Parse(name.Substring(hash + 1)) - 1);
+		}
 		GameObject found = GameObject.Find(name);
 		if (found != null)
 		{

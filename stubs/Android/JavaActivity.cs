@@ -1,7 +1,10 @@
 // Stand-in for the phone's Java side (the game's Android activity with its SMS billing, share, gift-code,
 // 360 login and exit SDKs). Not rebuilt: it answers plainly, by sending a message to the AndroidSDKManager
 // object a frame later, as UnitySendMessage does. Billing answers unpaid ("Fail") unless a test sets BillingAnswer.
+// Notices (InitSDK) come from env GAME_NOTICES.
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
 using UnityEngine;
 
 namespace Android
@@ -23,7 +26,7 @@ namespace Android
 			switch (method)
 			{
 			case "InitSDK":
-				Answer("SetSMSType", "{\"smsType\":0,\"nowMasterId\":0,\"jsonStr\":\"null\"}");
+				Answer("SetSMSType", "{\"smsType\":0,\"nowMasterId\":0,\"jsonStr\":" + Notices() + "}");
 				break;
 			case "GetDPI":
 				Answer("DPIMethod", "160");
@@ -49,6 +52,19 @@ namespace Android
 				Answer("UnityExitGame", "{\"exit\":\"exit\"}");
 				break;
 			}
+		}
+
+		/// <summary>InitSDK's jsonStr: the notices of env GAME_NOTICES (separated by '|') under key "b" as rows
+		/// {"b": id, "a": text}, in a JSON string; "null" (none) when it is unset.</summary>
+		private static string Notices()
+		{
+			string notices = System.Environment.GetEnvironmentVariable("GAME_NOTICES");
+			if (string.IsNullOrEmpty(notices))
+			{
+				return "\"null\"";
+			}
+			var rows = notices.Split('|').Select((text, i) => new Dictionary<string, object> { { "b", i + 1 }, { "a", text } });
+			return JsonSerializer.Serialize(JsonSerializer.Serialize(new Dictionary<string, object> { { "b", rows } }));
 		}
 
 		/// <summary>A gift code typed into the Java side's gift dialog.</summary>

@@ -12,8 +12,10 @@ namespace UnityEngine
         // Settable so a test can play without a network.
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
-        // Nothing to close: the program keeps running (the start decides when it ends).
-        public static void Quit() { }
+        // The start ends after the command during which the game called Quit.
+        public static bool quitRequested { get; internal set; }
+
+        public static void Quit() { quitRequested = true; }
 
         // Unloads every object not kept by DontDestroyOnLoad and builds the level; from a script, at the end of the frame.
         public static void LoadLevel(string name) { Engine.RequestLoad(name, null); }

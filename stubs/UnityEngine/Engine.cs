@@ -74,7 +74,7 @@ namespace UnityEngine
         // As many 1/60 s frames as cover s seconds.
         public static void RunSeconds(float s) { RunFrames((int)Math.Ceiling(s * 60f - 1e-3)); }
 
-        // Destroys every object (OnDisable/OnDestroy sent) and resets time, level name and pending work. Scenes are kept.
+        // Destroys every object (OnDisable/OnDestroy sent) and resets time, level name, a quit and pending work. Scenes are kept.
         public static void Reset()
         {
             foreach (GameObject go in objects.ToArray())
@@ -88,6 +88,7 @@ namespace UnityEngine
             Time.timeScale = 1f;
             Time.frameCount = 0;
             Application.loadedLevelName = "";
+            Application.quitRequested = false;
         }
 
         static void EachScript(string message)

@@ -141,6 +141,18 @@ public class ServerTests : GameTest
 	}
 
 	[Fact]
+	public void ATypedNameTooLongIsRefusedByTheRenamePanel()
+	{
+		Launch(prefsFolder);
+		string name = PlayerSession.getInstance().PlayerInfo.PlayerName;
+		RenamePanel();
+		Program.Run("type userNameLabel AVeryLongNameIndeed");
+		Program.Run("tap sureButton");
+		Assert.Equal(ConfigContext.GetInstance().GetAlertTextById(12032).getText(), UnityEngine.Object.FindObjectOfType<AlertComponent>().label.text);
+		Assert.Equal(name, PlayerSession.getInstance().PlayerInfo.PlayerName);
+	}
+
+	[Fact]
 	public void WithTheServerDownTheGameStartsOfflineAndTheRankListWaitsWithoutThrowing()
 	{
 		NetworkUtil.HTTP_SERVER_URL = "http://127.0.0.1:" + FreePort() + "/";
