@@ -65,7 +65,7 @@ public static class Program
 			else
 			{
 				UICamera.Click(target);
-				Engine.RunFrames(1);
+				Engine.RunFrames(2);
 			}
 			break;
 		case "type":

@@ -1,6 +1,7 @@
 // Stand-in for the phone's Java side (the game's Android activity with its SMS billing, share, gift-code,
 // 360 login and exit SDKs). Not rebuilt: it answers plainly, by sending a message to the AndroidSDKManager
-// object a frame later, as UnitySendMessage does. Billing answers unpaid ("Fail") unless a test sets BillingAnswer.
+// object a frame later, as UnitySendMessage does. Billing answers unpaid ("Fail") unless a test sets BillingAnswer;
+// the gift dialog answers no cdkey (no gift) unless a test sets GiftCodeAnswer.
 // Notices (InitSDK) come from env GAME_NOTICES.
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +17,9 @@ namespace Android
 
 		/// <summary>What billing answers for every pay code: "Fail" (unpaid), "Cancel" or, set by a test, "Success".</summary>
 		public static string BillingAnswer = "Fail";
+
+		/// <summary>The cdkey the gift dialog answers for any typed code: "" (no gift) or, set by a test, e.g. "star500".</summary>
+		public static string GiftCodeAnswer = "";
 
 		private static readonly Queue<(int frame, string method, string data)> answers = new Queue<(int, string, string)>();
 		private static JavaActivity runner;
@@ -67,10 +71,11 @@ namespace Android
 			return JsonSerializer.Serialize(JsonSerializer.Serialize(new Dictionary<string, object> { { "b", rows } }));
 		}
 
-		/// <summary>A gift code typed into the Java side's gift dialog.</summary>
+		/// <summary>A gift code typed into the Java side's gift dialog; the service behind it is not rebuilt, so it
+		/// answers GiftCodeAnswer, not the typed code.</summary>
 		public static void EnterGiftCode(string code)
 		{
-			Answer("GetGiftCode", "{\"giftCode\":\"" + code + "\",\"giftId\":0}");
+			Answer("GetGiftCode", "{\"giftCode\":\"" + GiftCodeAnswer + "\",\"giftId\":0}");
 		}
 
 		private static void Answer(string method, string data)

@@ -1,5 +1,5 @@
 // Purchases go through the phone's Java side (the billing stand-in), which answers a frame later by a message
-// to the AndroidSDKManager object; gift codes come back the same way.
+// to the AndroidSDKManager object; gift codes come back the same way (no cdkey unless a test sets one).
 using Android;
 using UnityEngine;
 using Xunit;
@@ -15,6 +15,7 @@ public class BillingTests : GameTest
 	public override void Dispose()
 	{
 		JavaActivity.BillingAnswer = "Fail";
+		JavaActivity.GiftCodeAnswer = "";
 		base.Dispose();
 	}
 
@@ -51,16 +52,15 @@ public class BillingTests : GameTest
 	}
 
 	[Fact]
-	public void AGiftCodeGrantsItsRewardOnce()
+	public void ATypedGiftCodeGrantsNothingUnlessTheGiftServiceAnswersACdkey()
 	{
 		int starsBefore = Count(3010);
-		JavaActivity.EnterGiftCode("star500");
-		Engine.RunFrames(2);
-		Assert.Equal(starsBefore + 500, Count(3010));
+		Program.Run("giftcode star500");
+		Assert.Equal(starsBefore, Count(3010));
 
-		Assert.Equal(0, PlayerSession.getInstance().GetClothesModelById(95002).IsUnLock);
-		JavaActivity.EnterGiftCode("dress1");
-		Engine.RunFrames(2);
+		JavaActivity.GiftCodeAnswer = "star500dress1";
+		Program.Run("giftcode star500");
+		Assert.Equal(starsBefore + 500, Count(3010));
 		Assert.Equal(1, PlayerSession.getInstance().GetClothesModelById(95002).IsUnLock);
 	}
 

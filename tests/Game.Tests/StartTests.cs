@@ -62,7 +62,6 @@ public class StartTests : GameTest
 			System.Environment.SetEnvironmentVariable("GAME_NOTICES", null);
 		}
 		Program.Run("tap clickStart");
-		Program.Run("wait 1");
 		string screen = Program.Screen();
 		Assert.Contains("label noticeDescLabel: Maintenance at 22:00", screen);
 		Assert.Contains("label noticeDescLabel: New hero soon", screen);
