@@ -340,6 +340,7 @@ public class MapController : MonoBehaviour
                 tileSortModel = ConfigContext.GetInstance().GetActivityTileSortByTilesCount(tileCount);
             }
             tile = GameAssetPool.GetInstance().GetTileById(tileSortModel.getTileId(), tileList);
+            tile.setIsCreateItem(BossWarEnum.NoCreateItems);
             sceneId = tile.getSceneId();
             LightMapInit.getInstance().ChangeLightMap(sceneId);
         }

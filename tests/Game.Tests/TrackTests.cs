@@ -29,13 +29,19 @@ public class TrackTests : GameTest
 	}
 
 	[Fact]
-	public void TheHeroTakesThePiecesSpeedAndTheBossOfPieceSixtyIsBeatenByMissilesThenItemsComeBack()
+	public void TheHeroRunsAtThePiecesSpeed()
 	{
 		Program.Run("tap StartGameHandlerMenu");
 		Engine.RunSeconds(10);
-		Hero.heroHP = 1000;
 		Assert.Equal(ConfigContext.GetInstance().GetTileSpeedByTilesCount(1).getHeroSpeed(), Session.heroMoveController.getMoveSpeed());
+	}
 
+	[Fact]
+	public void TheBossOfPieceSixtyIsBeatenByMissilesThenItemsComeBack()
+	{
+		Program.Run("tap StartGameHandlerMenu");
+		Engine.RunSeconds(8);
+		Hero.heroHP = 1000;
 		Assert.True(RunUntil(() => Hero.gameType == GameTypeEnum.Boss, 150));
 		Assert.True(RunUntil(() => Hero.gameType == GameTypeEnum.Normal, 60));
 		Assert.Equal(0, Session.BossHp);
@@ -51,7 +57,9 @@ public class TrackTests : GameTest
 		Program.Run("tap startActivity");
 		Engine.RunSeconds(8);
 		Hero.heroHP = 1000;
+		int activity = Session.NowActivityId, plays = Session.GetActivityModelById(activity).PlayTimes;
 		Assert.True(RunUntil(() => PopViewGamePlayControl.getInstance().victoryPop.activeSelf, 60));
-		Assert.True(Session.MapTileCount > ConfigContext.GetInstance().GetActivityById(Session.NowActivityId).getEndTileCount());
+		Assert.True(Session.MapTileCount > ConfigContext.GetInstance().GetActivityById(activity).getEndTileCount());
+		Assert.Equal(plays + 1, Session.GetActivityModelById(activity).PlayTimes);
 	}
 }
