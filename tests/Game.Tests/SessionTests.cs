@@ -1,4 +1,5 @@
 // The player's saved state: PlayerSession over EncryptedPlayerPrefs over the PlayerPrefs file.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -85,6 +86,26 @@ public class SessionTests : GameTest
 		Application.LoadLevel(SceneTable.StartupScene);
 		Engine.RunSeconds(5);
 		Assert.Equal(5, PlayerSession.getInstance().PlayerInfo.SignInDays);
+	}
+
+	[Fact]
+	public void AMissedDaysMakeUpFromTheSignInPopTakesItsGemsAndPaysThatDaysPrize()
+	{
+		PlayerSession session = PlayerSession.getInstance();
+		session.SaveDateInfo(DaysAgo(3));
+		session.SaveSignInCount(2);
+		session.SaveItemCount(session.DiamondItemId, 5);
+
+		Application.LoadLevel(SceneTable.StartupScene);
+		Program.Run("wait 6");
+		Program.Run("tap clickStart");
+		Program.Run("wait 1");
+		SignList dayTwo = Object.FindObjectsOfType<SignList>().Single(s => s.signDay.text == "第2天");
+		UICamera.Click(dayTwo.buQianInfoTransform.gameObject);
+		Program.Run("tap buQianButton");
+		Assert.Equal(0, session.GetItemModelById(session.DiamondItemId).getCount());
+		Assert.Equal(1, session.GetItemModelById(3002).getCount());
+		Assert.Equal(1, session.GetSignInModelByDay(2).IsSignIn);
 	}
 
 	[Fact]
