@@ -22,7 +22,10 @@ public class MapTileTrigger : MonoBehaviour
             hero.setBossModel(ConfigContext.GetInstance().GetBossById(hero.bossId));
             hero.SendMessage(HeroControllerEnum.TriggerBoss.ToString(), transform.position);
         }
-        if (PlayerSession.getInstance().NowActivityId != 0 && !PlayerSession.getInstance().IsFinishActivity)
+        // The piece the run starts on is not entered: the first piece that is passes it on (MapController
+        // then puts away the oldest piece, the one behind the hero).
+        if (PlayerSession.getInstance().NowActivityId != 0 && !PlayerSession.getInstance().IsFinishActivity
+            && tile != PlayerSession.getInstance().mapController.tileList[0])
         {
             if (ActivityController.GetInstance().GetFinishInfo())
             {

@@ -145,12 +145,26 @@ public static class Program
 			.LastOrDefault(g => g.name == name && g.activeInHierarchy);
 	}
 
-	/// <summary>What is on screen: the scene, the in-run texts (score, stars), the active panels, each active label's
+	/// <summary>What is on screen: the scene, in a run the hero and the track ahead and the texts (score, stars), the active panels, each active label's
 	/// text, sprite names and alerts.</summary>
 	public static string Screen()
 	{
 		System.Text.StringBuilder text = new System.Text.StringBuilder();
 		text.AppendLine("== scene " + Application.loadedLevelName);
+		// In a run, the track ahead as the player sees it: each item within 40 units of the hero, its lane (x) and distance.
+		GameObject hero = GameObject.FindWithTag(HeroController.HERO);
+		if (hero != null)
+		{
+			text.AppendLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "hero: x {0:0.##}, hp {1}", hero.transform.position.x, hero.GetComponent<HeroController>().heroHP));
+		}
+		foreach (ItemSpawn item in hero == null ? new ItemSpawn[0] : UnityEngine.Object.FindObjectsOfType<ItemSpawn>())
+		{
+			float ahead = item.transform.position.z - hero.transform.position.z;
+			if (item.gameObject.activeInHierarchy && ahead > 0f && ahead < 40f)
+			{
+				text.AppendLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "ahead {0}: x {1:0.##}, {2:0.#} m", item.name.Replace("(Clone)", ""), item.transform.position.x, ahead));
+			}
+		}
 		foreach (TextMesh mesh in UnityEngine.Object.FindObjectsOfType<TextMesh>())
 		{
 			if (mesh.gameObject.activeInHierarchy && !string.IsNullOrEmpty(mesh.text))

@@ -169,6 +169,11 @@ public static class SceneTable
 		// The node the body hangs on, which both hero scripts move and the camera finds by name.
 		heroController.heroNode = hero.GetComponent<HeroMoveController>().heroNode = Child(hero, "HeroNode").transform;
 		heroController.xichengqiObject = Child(hero, "xichengqiObject", typeof(XiChengQi));
+		// The boss keeps level with the hero along the road but in its own place across it (BossController): the
+		// boss model hangs on its node and comes to its place.
+		heroController.bossController = Root("bossController", typeof(BossController)).GetComponent<BossController>();
+		heroController.bossNode = Child(heroController.bossController.gameObject, "bossNode").transform;
+		heroController.bossPosition = Child(heroController.bossController.gameObject, "bossPosition").transform;
 		// The hero's missile launcher (fired at the boss by a missile picked up on the road): a curve point a side, the missile template.
 		DaoDanShotingController launcher = Child(hero, "DaoDanShotingController", typeof(DaoDanShotingController)).GetComponent<DaoDanShotingController>();
 		Sized(launcher, 1, "leftP2", "leftP3", "rightP2", "rightP3");

@@ -61,5 +61,6 @@ public class TrackTests : GameTest
 		Assert.True(RunUntil(() => PopViewGamePlayControl.getInstance().victoryPop.activeSelf, 60));
 		Assert.True(Session.MapTileCount > ConfigContext.GetInstance().GetActivityById(activity).getEndTileCount());
 		Assert.Equal(plays + 1, Session.GetActivityModelById(activity).PlayTimes);
+		Assert.True(Hero.heroHP < 1000);
 	}
 }
