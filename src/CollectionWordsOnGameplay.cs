@@ -29,6 +29,17 @@ public class CollectionWordsOnGameplay : MonoBehaviour
             ShowCurrentGet();
             return;
         }
+        // In an activity a word comes by its text's id: it flies to the activity card's slot of
+        // that text (the slot's id picks the end point), and a word the card lacks does not fly.
+        if (PlayerSession.getInstance().NowActivityId != 0)
+        {
+            GreetingValueModel slot = PlayerSession.getInstance().GreetingValueModelForActivity.Find(model => model.GreetingValue == greetingId);
+            if (slot == null)
+            {
+                return;
+            }
+            greetingId = slot.Id;
+        }
         PlayerSession.getInstance().ShowSocreController.ShowAlert(1,
             PlayerSession.getInstance().heroController.getFlyStarPoint().position,
             FlyItemTypeEnum.CollectionWords, greetingId);

@@ -31,6 +31,10 @@ public class GameAssetPool
     public static int WoNiuItemId = 3020;
     // Item_Config id of the missile the boss drops in its lightning phase (DaoDanOnRoad).
     public static int DaoDanItemId = 3301;
+    // Item_Config ids of a greeting card's word, a red bag and a gold box on the track.
+    public static int GreetingItemId = 3401;
+    public static int RedBagItemId = 3402;
+    public static int GoldBoxItemId = 3403;
 
     // Tile_Config ids: the first piece and the guide piece of each scene, and the scene-change piece.
     public static int MapStartId = 101;
@@ -154,8 +158,9 @@ public class GameAssetPool
 
     /// <summary>
     /// An item on the track, by its type: coins (GoldCoinRoot), obstacles (ObstructsRoot, a rolling
-    /// bucket for the dynamic one), pickups (ItemRoot, tagged for the skill the hero's trigger
-    /// fires), the snail (ZaiJuRoot).
+    /// bucket for the dynamic one; the jumped and slid ones with what a challenge level of them
+    /// counts), pickups (ItemRoot, tagged for the skill the hero's trigger fires), the greeting
+    /// words (GreetingItem), red bags and gold boxes (CollectionItem), the snail (ZaiJuRoot).
     /// </summary>
     private void MakeItem(GameObject prefab, ItemModel itemModel)
     {
@@ -181,6 +186,7 @@ public class GameAssetPool
             case ItemTypeEnum.shiZhuZhangAi03:
             case ItemTypeEnum.MixObstruct:
                 item = prefab.AddComponent<ObstructsRoot>();
+                AddRiskLevelTrigger(prefab.transform, ObstructPassType.Jump, 2.5f);
                 break;
             case ItemTypeEnum.lanSeZhangAi01:
             case ItemTypeEnum.lanSeZhangAi02:
@@ -188,6 +194,7 @@ public class GameAssetPool
                 // The blue barriers are passed by sliding under them.
                 item = prefab.AddComponent<ObstructsRoot>();
                 ((ObstructsRoot)item).passType = ObstructPassType.Down;
+                AddRiskLevelTrigger(prefab.transform, ObstructPassType.Down, 0f);
                 break;
             case ItemTypeEnum.DynamicObstruct:
                 item = prefab.AddComponent<ObstructsRoot>();
@@ -204,6 +211,18 @@ public class GameAssetPool
                     item = prefab.AddComponent<DaoDanOnRoad>();
                     break;
                 }
+                if (itemModel.id == GreetingItemId)
+                {
+                    item = prefab.AddComponent<GreetingItem>();
+                    break;
+                }
+                if (itemModel.id == RedBagItemId || itemModel.id == GoldBoxItemId)
+                {
+                    CollectionItem collection = prefab.AddComponent<CollectionItem>();
+                    collection.collectionItemType = itemModel.id == RedBagItemId ? CollectionItemType.RedBag : CollectionItemType.GoldBox;
+                    item = collection;
+                    break;
+                }
                 item = prefab.AddComponent<ItemRoot>();
                 prefab.tag = GetSkillTag(itemModel.SkillId);
                 break;
@@ -212,6 +231,19 @@ public class GameAssetPool
         {
             item.obstructs = new DynamicObstruct[0];
         }
+    }
+
+    /// <summary>
+    /// What a challenge level of obstacles counts (RiskLevelObstructTrigger, with the obstacle's
+    /// pass type): a trigger that high above the obstacle. A jumped pillar's is above a running
+    /// hero's head, so only a hero jumping over it goes through; a slid-under barrier's is the
+    /// barrier's own place, which the hero passes through under it.
+    /// </summary>
+    private void AddRiskLevelTrigger(Transform obstacle, ObstructPassType passType, float height)
+    {
+        GameObject trigger = AddChild(obstacle, "riskLevelTrigger", new Vector3(0f, height, 0f)).gameObject;
+        trigger.AddComponent<BoxCollider>().isTrigger = true;
+        trigger.AddComponent<RiskLevelObstructTrigger>().passType = passType;
     }
 
     private string GetSkillTag(int skillId)

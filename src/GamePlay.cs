@@ -4,7 +4,10 @@ using UnityEngine;
 /// The run's controller: its status (ready, running, paused, over), the hero's status, and the
 /// swipe input that steers the hero. MapController starts the hero once the first pieces are laid
 /// (HeroController.InitHero -> HeroMoveController.InitHeroController -> PlayHeroRun); the camera
-/// intro ends with StartCountDown, and the countdown's end unpauses the run.
+/// intro ends with StartCountDown, and the countdown's end unpauses the run. While the run goes
+/// on it counts the hero's forward travel, in metres (a unit of the track), into the session's
+/// PlayDistance and DistanceAchieveIndex (reported to the distance achievements and quests when
+/// the run is left).
 /// </summary>
 public class GamePlay : MonoBehaviour
 {
@@ -15,10 +18,31 @@ public class GamePlay : MonoBehaviour
 
     private HeroStatus heroStatus = HeroStatus.IDLE;
     private float startTime;
+    // Forward travel not yet counted (less than a metre), and where the hero was last frame.
+    private float distance;
+    private Vector3 lastHeroPosition;
 
     void Awake()
     {
         main = this;
+    }
+
+    void Update()
+    {
+        PlayerSession session = PlayerSession.getInstance();
+        Vector3 heroPosition = session.heroController.transform.position;
+        if (gameStatus == GameStatusEnum.Start)
+        {
+            distance += Vector3.Dot(heroPosition - lastHeroPosition, session.heroMoveController.moveDirection);
+            int metres = (int)distance;
+            if (metres > 0)
+            {
+                distance -= metres;
+                session.PlayDistance += metres;
+                session.DistanceAchieveIndex += metres;
+            }
+        }
+        lastHeroPosition = heroPosition;
     }
 
     void OnEnable()

@@ -206,6 +206,23 @@ public static class SceneTable
 		RiskLevelDataController levelData = Child(panel, "riskLevelGameObjcet", typeof(RiskLevelDataController)).GetComponent<RiskLevelDataController>();
 		gamePlayPanel.riskLevelGameObjcet = levelData.gameObject;
 		Sized(levelData, 3, "starAnimation");
+		// The greeting card's words in the HUD (a slot per word), and what a picked-up word, red bag or gold box
+		// flies to the HUD as (a template per kind, a curve point each, a word's end point per slot), seen by the UI camera.
+		int words = PlayerSession.getInstance().GetGreetingValueTotalCount();
+		Sized(Child(panel, "collectionWordsOnGameplay", typeof(CollectionWordsOnGameplay)).GetComponent<CollectionWordsOnGameplay>(), words, "wordLabels");
+		Child(ui, "Camera", typeof(Camera), typeof(UICamera));
+		ShowGetGoldCoinController fly = Child(ui, "showGetGoldCoinController", typeof(ShowGetGoldCoinController)).GetComponent<ShowGetGoldCoinController>();
+		fly.goldBoxPrefab = Fly(prefabs, "goldBoxPrefab", FlyItemTypeEnum.GoldBox);
+		fly.collection_RedBagPrefab = Fly(prefabs, "collection_RedBagPrefab", FlyItemTypeEnum.RedBag);
+		fly.collectionWords_prefab = Fly(prefabs, "collectionWords_prefab", FlyItemTypeEnum.CollectionWords);
+		Sized(fly, 1, "goldBoxBeizerP2", "goldBoxBeizerP3", "redBagBeizerP2", "redBagBeizerP3");
+		Sized(fly, words, "collectionWordsFlyEndPointList");
+		// The gold boxes picked up, opened one a tap when the revive pop is closed (hidden until then); then the results.
+		GoldBoxController boxes = Child(ui, "goldBoxController", typeof(GoldBoxController)).GetComponent<GoldBoxController>();
+		GoldBoxPanel box = GoldBox(boxes.gameObject, "goldBoxPanel");
+		box.openGoldBoxSence = OpenGoldBoxSence.GamePlay;
+		box.gameObject.SetActive(false);
+		boxes.goldBoxGameObject = box.gameObject;
 
 		PopViewGamePlayControl pops = ui.GetComponent<PopViewGamePlayControl>();
 		pops.revivePop = Pop(ui, "revivePop", typeof(NewRelivePanel));
@@ -237,6 +254,14 @@ public static class SceneTable
 		pops.finishTitlePop = Pop(ui, "finishTitlePop", typeof(ShowFinishTitleSuccess));
 		pops.unlockHeroSuccessPop = Pop(ui, "unlockHeroSuccessPop", typeof(ShowUnlockHeroSuccess));
 		GiftPacks(ui, pops);
+	}
+
+	/// <summary>A template of what flies to the HUD on a pickup, of that kind.</summary>
+	private static GameObject Fly(GameObject prefabs, string name, FlyItemTypeEnum type)
+	{
+		GameObject fly = Prefab(prefabs, name, typeof(ShowGetGoldCoin));
+		fly.GetComponent<ShowGetGoldCoin>().flyItemType = type;
+		return fly;
 	}
 
 	/// <summary>A daily quest row: each quest has one prize; its claim button is inside the part shown while it can be claimed.</summary>

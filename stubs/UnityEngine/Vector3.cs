@@ -32,7 +32,7 @@ namespace UnityEngine
             }
         }
 
-        internal static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+        public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
         internal static Vector3 Cross(Vector3 a, Vector3 b)
         {

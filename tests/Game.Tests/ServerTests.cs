@@ -201,6 +201,43 @@ public class ServerTests : GameTest
 		Assert.Equal("5", panel.maxScoreLabel.text);
 	}
 
+	/// <summary>A run from the menu (a name set first), the hero kept alive until he has picked up more red bags than
+	/// that; home from the pause pop, which uploads. The red bags he picked up.</summary>
+	private static int RunForRedBags(string name, int than)
+	{
+		PlayerSession.getInstance().nickName = name;
+		PlayerSession.getInstance().SaveNickName();
+		PlayerSession.getInstance().SaveFirstPlayGame();
+		foreach (string button in new[] { "selectHeroNext", "selectHeroNext", "StartGameHandlerMenu" })
+		{
+			Program.Run("tap " + button);
+		}
+		Program.Wait(8);
+		PlayerSession.getInstance().heroController.heroHP = 1000;
+		for (int s = 0; s < 150 && PlayerSession.getInstance().GetRedBagCount() <= than; s++)
+		{
+			Engine.RunSeconds(1);
+		}
+		int redBags = PlayerSession.getInstance().GetRedBagCount();
+		Program.Run("tap pauseButton");
+		Program.Run("tap homeButton");
+		Program.Wait(3);
+		return redBags;
+	}
+
+	[Fact]
+	public void RedBagsPickedUpInRunsOnTwoInstallsShowInTheRedBagListInOrder()
+	{
+		Launch(prefsFolder);
+		int ann = RunForRedBags("Ann", 0);
+		Launch(otherFolder);
+		int bob = RunForRedBags("Bob", ann);
+
+		Launch(prefsFolder);
+		Assert.Equal("1 Bob " + bob + ", 2 Ann " + ann, Rows(OpenRankList("redBagListPanelButton")));
+		Assert.Equal("", errors.ToString());
+	}
+
 	[Fact]
 	public void APlayerNotYetRankedSeesTheListWithTheWholeTopScoreAsGap()
 	{
