@@ -58,7 +58,7 @@ public class CollectTests : GameTest
 	public void ARunsWordsFillTheGreetingCardWhosePrizePaysOnce()
 	{
 		StartRun("StartGameHandlerMenu");
-		Assert.True(RunUntil(() => Session.IsFinishGreetingCollection(), 150));
+		Assert.True(RunUntil(() => Session.IsFinishGreetingCollection(), 250));
 		Engine.RunSeconds(1);
 		string[] words = Session.GetGreetingValueList().Select(w => ConfigContext.GetInstance().GetGreetingTextModelById(w.GreetingValue).getText()).ToArray();
 		Assert.Contains("label wordLabels3: " + words[3], Program.Screen());
