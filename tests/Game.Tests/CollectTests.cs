@@ -33,16 +33,6 @@ public class CollectTests : GameTest
 		Hero.heroHP = 1000;
 	}
 
-	/// <summary>Runs until the condition holds, at most that many seconds; whether it held.</summary>
-	private static bool RunUntil(System.Func<bool> condition, float seconds)
-	{
-		for (float t = 0; t < seconds && !condition(); t += 0.5f)
-		{
-			Engine.RunSeconds(0.5f);
-		}
-		return condition();
-	}
-
 	/// <summary>Pause, home, and the duty pop on that tab.</summary>
 	private static void HomeToDuty(string tab)
 	{

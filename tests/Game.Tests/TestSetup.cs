@@ -43,6 +43,16 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
+	/// <summary>Runs until the condition holds, at most that many seconds of game time; whether it held.</summary>
+	protected static bool RunUntil(Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds && !condition(); t += 0.5f)
+		{
+			Engine.RunSeconds(0.5f);
+		}
+		return condition();
+	}
+
 	public virtual void Dispose()
 	{
 		Engine.Reset();

@@ -18,16 +18,6 @@ public class TrackTests : GameTest
 		Program.Run("tap selectHeroNext");
 	}
 
-	/// <summary>Runs until the condition holds, at most that many seconds; whether it held.</summary>
-	private static bool RunUntil(System.Func<bool> condition, float seconds)
-	{
-		for (float t = 0; t < seconds && !condition(); t += 0.5f)
-		{
-			Engine.RunSeconds(0.5f);
-		}
-		return condition();
-	}
-
 	[Fact]
 	public void TheHeroRunsAtThePiecesSpeed()
 	{
