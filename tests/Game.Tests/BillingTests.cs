@@ -19,11 +19,6 @@ public class BillingTests : GameTest
 		base.Dispose();
 	}
 
-	private static int Count(int itemId)
-	{
-		return PlayerSession.getInstance().GetItemModelById(itemId).getCount();
-	}
-
 	private static string AlertText()
 	{
 		AlertComponent alert = Object.FindObjectOfType<AlertComponent>();

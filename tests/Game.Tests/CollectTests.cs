@@ -8,7 +8,6 @@ public class CollectTests : GameTest
 {
 	private const int Stone = 3103, Runner = 31002;
 
-	private static PlayerSession Session { get { return PlayerSession.getInstance(); } }
 	private static HeroController Hero { get { return Session.heroController; } }
 
 	public CollectTests()

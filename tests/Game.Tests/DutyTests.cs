@@ -6,17 +6,10 @@ using Xunit;
 
 public class DutyTests : GameTest
 {
-	private static PlayerSession Session { get { return PlayerSession.getInstance(); } }
-
 	public DutyTests()
 	{
 		Application.LoadLevel(SceneTable.StartupScene);
 		Program.Run("wait 6");
-	}
-
-	private static int Count(int itemId)
-	{
-		return Session.GetItemModelById(itemId).getCount();
 	}
 
 	private static void Tap(GameObject button)

@@ -6,17 +6,10 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	private static PlayerSession Session { get { return PlayerSession.getInstance(); } }
-
 	public MenuTests()
 	{
 		Application.LoadLevel(SceneTable.StartupScene);
 		Program.Run("wait 6");
-	}
-
-	private static string Label(string name)
-	{
-		return Program.FindActive(name).GetComponent<UILabel>().text;
 	}
 
 	private static int Gold()

@@ -12,7 +12,6 @@ public class RunTests : GameTest
 	private const int Coin = 3101, Stone = 3103, Barrier = 3105, MagnetPickup = 3201;
 	private const float LeftLane = -1.65f;
 
-	private static PlayerSession Session { get { return PlayerSession.getInstance(); } }
 	private static HeroController Hero { get { return Session.heroController; } }
 	private static PopViewGamePlayControl Pops { get { return PopViewGamePlayControl.getInstance(); } }
 

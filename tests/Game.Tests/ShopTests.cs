@@ -7,8 +7,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	private static PlayerSession Session { get { return PlayerSession.getInstance(); } }
-
 	public ShopTests()
 	{
 		Application.LoadLevel(SceneTable.StartupScene);
@@ -19,16 +17,6 @@ public class ShopTests : GameTest
 	{
 		JavaActivity.BillingAnswer = "Fail";
 		base.Dispose();
-	}
-
-	private static string Label(string name)
-	{
-		return Program.FindActive(name).GetComponent<UILabel>().text;
-	}
-
-	private static int Count(int itemId)
-	{
-		return Session.GetItemModelById(itemId).getCount();
 	}
 
 	[Fact]

@@ -43,6 +43,20 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
+	protected static PlayerSession Session { get { return PlayerSession.getInstance(); } }
+
+	/// <summary>How many of that item the player has.</summary>
+	protected static int Count(int itemId)
+	{
+		return Session.GetItemModelById(itemId).getCount();
+	}
+
+	/// <summary>The text of the active label of that name.</summary>
+	protected static string Label(string name)
+	{
+		return Program.FindActive(name).GetComponent<UILabel>().text;
+	}
+
 	/// <summary>Runs until the condition holds, at most that many seconds of game time; whether it held.</summary>
 	protected static bool RunUntil(Func<bool> condition, float seconds)
 	{

@@ -6,7 +6,6 @@ using Xunit;
 
 public class TrackTests : GameTest
 {
-	private static PlayerSession Session { get { return PlayerSession.getInstance(); } }
 	private static HeroController Hero { get { return Session.heroController; } }
 
 	public TrackTests()

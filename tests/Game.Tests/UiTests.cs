@@ -10,11 +10,6 @@ public class UiTests : GameTest
 		Program.Run("wait 6");
 	}
 
-	private static string Label(string name)
-	{
-		return Program.FindActive(name).GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void ALevelUpNotifiesTheMainMenuAndLessExpDoesNot()
 	{
