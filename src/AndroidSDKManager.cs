@@ -245,10 +245,9 @@ public class AndroidSDKManager : MonoBehaviour {
 	public void OpenMusic(string jsonData){
 		string type = JSONUtil.JSONToStringByKey(jsonData, "isOpenMusic");
 		if(type.Equals("True")){
-			if (PlayerSession.getInstance().PlayerInfo.IsPlayVoice == 1){
-				return;
+			if (PlayerSession.getInstance().PlayerInfo.IsPlayVoice != 1){
+				PlayerSession.getInstance().SaveVoiceState(MusicStatueEnum.ON);
 			}
-			PlayerSession.getInstance().SaveVoiceState(MusicStatueEnum.ON);
 			if (PlayerSession.getInstance().PlayerInfo.IsPlayAudio == 1){
 				return;
 			}
@@ -257,8 +256,6 @@ public class AndroidSDKManager : MonoBehaviour {
 		else if(type.Equals("False")){
 			if (PlayerSession.getInstance().PlayerInfo.IsPlayVoice == 1){
 				PlayerSession.getInstance().SaveVoiceState(MusicStatueEnum.OFF);
-			}else{
-				return;
 			}
 			if (PlayerSession.getInstance().PlayerInfo.IsPlayAudio == 1){
 				PlayerSession.getInstance().SaveMusicState(MusicStatueEnum.OFF);
