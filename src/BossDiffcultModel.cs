@@ -37,7 +37,7 @@ public class BossDiffcultModel
 			string[] strSet1 = item1.Split(';');
 			for(int i=0;i<strSet1.Length;i++)
 			{
-				if(strSet1[i].IndexOf(',')!=0)
+				if(strSet1[i].Length>0 && strSet1[i].IndexOf(',')!=0)
 				{
 					BossThrowItemModel tempModel=new BossThrowItemModel();
 					string[] strSet2 = strSet1[i].ToString().Split(',');
@@ -76,7 +76,7 @@ public class BossDiffcultModel
 			string[] strSet1 = item1.Split(';');
 			for(int i=0;i<strSet1.Length;i++)
 			{
-				if(strSet1[i].IndexOf(',')!=0)
+				if(strSet1[i].Length>0 && strSet1[i].IndexOf(',')!=0)
 				{
 					BossThrowItemModel tempModel=new BossThrowItemModel();
 					string[] strSet2 = strSet1[i].ToString().Split(',');
