@@ -29,6 +29,7 @@ public class Bucket : DynamicObstruct
         mTransform = transform;
 
         myLocalPosition = mTransform.localPosition;
+        flag = false;
 
         _initialDirection = Vector3.back;
     }
@@ -48,8 +49,8 @@ public class Bucket : DynamicObstruct
     void OnDisable()
     {
 
-        // On the first disable only, the current local position is taken as home; every later
-        // disable snaps back to that spot with no rotation.
+        // If Start has not yet saved a home, the current local position is taken as home on the
+        // first disable; every disable snaps back to that spot with no rotation.
         if (flag)
         {
             myLocalPosition = transform.localPosition;
