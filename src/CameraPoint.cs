@@ -45,6 +45,7 @@ public class CameraPoint : MonoBehaviour
         // The anchor height is half the runner's height plus heightOffset; a runner at y 2 gives 1
         // + 0.4825.
         myTransform.localPosition = new Vector3(0, heroNode.position.y * 0.5f + heightOffset, 0);
+        initPosition = myTransform.position;
 
 
         PlayerSession.getInstance().heroController.OnLandingMoveCamera += heroController_OnLandingMoveCamera;
@@ -246,6 +247,11 @@ public class CameraPoint : MonoBehaviour
 	//加速镜头坐标,脱险
     public void AccelerateCameraPoint()
     {
+        StartCoroutine(AccelerateCameraPointRoutine());
+    }
+
+    private IEnumerator AccelerateCameraPointRoutine()
+    {
         float targetPositionZ = 0f;
         float cameraPositionZ;
         float tmpTime = 0f;
@@ -256,6 +262,7 @@ public class CameraPoint : MonoBehaviour
             cameraPositionZ = myTransform.position.z;
 			cameraPositionZ = Mathf.Lerp(cameraPositionZ, targetPositionZ, 4 * Time.deltaTime);
             myTransform.position = new Vector3(myTransform.position.x,myTransform.position.y,cameraPositionZ);
+            yield return null;
           
         }
 
@@ -264,18 +271,23 @@ public class CameraPoint : MonoBehaviour
 	//坡道上方使用泡泡  镜头向上移动可以探索高度
 	public void RampCameraPointMove()
 	{
+		StartCoroutine(RampCameraPointMoveRoutine());
+	}
+
+	private IEnumerator RampCameraPointMoveRoutine()
+	{
 		float heightOffsetTarget = 2.6f;
 		float heightOff = heightOffset;
 		float tmpTime = 0f;
 		 
-		// Like AccelerateCameraPoint, this loop finishes within one frame, and LateUpdate keeps
-		// easing heightOffset afterwards.
+		// Like AccelerateCameraPoint, this loop takes one step per frame until the time runs out.
 		while (tmpTime < 4.5f)
 		{
 			tmpTime += Time.deltaTime;
 			heightOff = Mathf.Lerp(heightOff, heightOffsetTarget, tmpTime/4.5f);
 			heightOffset = heightOff;
 			Debug.Log ("heightOffset->" + heightOffset);
+			yield return null;
 		}
 
 	}
