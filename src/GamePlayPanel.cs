@@ -587,6 +587,7 @@ public class GamePlayPanel : GameBasePanel
         type2spritenameDic.TryGetValue(type, out targetSpriteName);
         GameObject[] itemProgress = { leftItemProgress, rightItemProgress, rightUpItemProgress };
         UISprite[] itemProgressSprite = { leftItemProgressSprite, rightItemProgressSprite, rightUpItemProgressSprite };
+        bool hiddenChosen = false;
         for (int i = 0; i < itemProgress.Length;i++ )
         {
             if(itemProgress[i].active)
@@ -597,10 +598,10 @@ public class GamePlayPanel : GameBasePanel
                     break;
                 }
             }
-            else
+            else if (!hiddenChosen)
             {
                 targetItemProgressSpriteForShow = itemProgressSprite[i];
-                break;
+                hiddenChosen = true;
             }
         }
     }
