@@ -27,6 +27,7 @@ public class GetTitlesUI : MonoBehaviour
 	private void Start()
 	{
 		UIEventListener.Get (titleSelectButton.gameObject).onClick += SelectHandler;
+		UIEventListener.Get (titleJumpGameObject).onClick += JumpHandler;
 	}
 
 	public void setId(int outId)

@@ -2,7 +2,7 @@
 // are not written). Application.LoadLevel builds a scene from it; the editor-wired fields left empty are
 // filled by the engine stand-in with blank placeholders, and only what a placeholder cannot know is set here:
 // the scripts an object carries where the code looks them up, list lengths, children found by name, tags,
-// prefab templates under an inactive holder, and the few buttons set in the editor to send a method (UIButtonMessage).
+// prefab templates under an inactive holder, and the button set in the editor to send a method (UIButtonMessage).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -88,7 +88,7 @@ public static class SceneTable
 		GetTitlesPanel titles = Child(pops.challenge, "getTitlesPanel", typeof(GetTitlesPanel)).GetComponent<GetTitlesPanel>();
 		titles.panelParent = Grid(titles.gameObject);
 		GetTitlesUI title = Prefab(prefabs, "GetTitlesUI", typeof(GetTitlesUI)).GetComponent<GetTitlesUI>();
-		title.titleJumpGameObject = Sends(title.gameObject, "titleJumpGameObject", "JumpHandler");
+		title.titleJumpGameObject = Child(title.gameObject, "titleJumpGameObject");
 		title.titleSelectGameObject = Child(title.gameObject, "titleSelectGameObject");
 		title.titleSelectButton = Child(title.titleSelectGameObject, "titleSelectButton").transform;
 		titles.getTitlesPrefab = title.gameObject;
