@@ -27,6 +27,8 @@ public class GoldBoxPrizeList : MonoBehaviour {
 
 	private Dictionary<string,GameObject> prizeDic = new Dictionary<string, GameObject> ();
 
+	private Dictionary<GameObject,Vector3> prizeScaleDic = new Dictionary<GameObject, Vector3> ();
+
 	public void AddGameIntoDic()
 	{
 		// Cleared first because Dictionary.Add throws on a key that already exists.
@@ -54,8 +56,11 @@ public class GoldBoxPrizeList : MonoBehaviour {
 			if (val.Key.Equals(key)) {
 				//展开
 				val.Value.SetActive (true);
-				// Grows from zero back to the scale read just before, over 1.05 seconds.
-				ScalePrize (val.Value, 1.05f, val.Value.transform.localScale);
+				// Grows from zero back to the scale recorded the first time it was shown, over 1.05 seconds.
+				if (!prizeScaleDic.ContainsKey (val.Value)) {
+					prizeScaleDic [val.Value] = val.Value.transform.localScale;
+				}
+				ScalePrize (val.Value, 1.05f, prizeScaleDic [val.Value]);
 			} else {
 				//隐藏
 				val.Value.SetActive (false);
