@@ -525,6 +525,7 @@ public class HeroController : MonoBehaviour {
 			bossObject.GetComponent<HeroInfo>().Id = bossId;
 			bossObject.parent = bossNode;
 		} else if(bossObject.GetComponent<HeroInfo>().Id != bossId) {
+			Destroy(bossObject.gameObject);
 			HeroModel bossModel = ConfigContext.GetInstance().GetHeroByID(bossId);
 
 			GameObject bossPrefab = GameAssetPool.GetInstance().GetPrefab(bossModel.Name, bossModel.getAssetPath());
