@@ -608,6 +608,7 @@ public class HeroSelect : GameBasePanel
  		nowHeroAnimator = nowHero.GetComponent<Animator>();
 
 		CancelInvoke("IdleDisplay1");
+		CancelInvoke("XYYDisplay1Over");
 		CancelInvoke("IdleDisplay2");
 		CancelInvoke("IdleDisplay3");
 		CancelInvoke("IdleDisplayEye");
