@@ -100,20 +100,20 @@ public  class JSONUtil
 		foreach (PropertyInfo p in proInfo) {
 
             // Every public property is read, including ones that return null or an empty string.
-            // The null, the empty text or any exception the getter throws escapes this loop and
-            // fails the whole object, because the try block only starts below.
-            char[] _ch = p.GetValue(obj, null).ToString().ToCharArray();
+            // A null value is written as empty text. Any exception the getter throws escapes this
+            // loop and fails the whole object, because the try block only starts below.
+            char[] _ch = Convert.ToString(p.GetValue(obj, null)).ToCharArray();
 			try {
 				// A value whose text starts with '[' is written unquoted so it can be embedded as
 				// a JSON array, for example a list that ListToJSON already produced. Any other
 				// value is quoted, so numbers come out as strings like "Id":"3".
-				if(_ch[0].Equals('['))	{
+				if(_ch.Length > 0 && _ch[0].Equals('['))	{
 					jsonTemp.Add ("\"" + p.Name.ToString () + "\":" + p.GetValue (obj, null));
 				}
 				else{
-					// The value text is inserted without escaping. A quote or backslash in a
-					// string property would therefore end up directly in the JSON.
-					jsonTemp.Add ("\"" + p.Name.ToString () + "\":\"" + p.GetValue (obj, null) + "\"");
+					// Quotes and backslashes in the value text are escaped so that string
+					// properties stay valid JSON.
+					jsonTemp.Add ("\"" + p.Name.ToString () + "\":\"" + Convert.ToString (p.GetValue (obj, null)).Replace ("\\", "\\\\").Replace ("\"", "\\\"") + "\"");
 				}
 			} catch (Exception e) {
 				
