@@ -274,8 +274,13 @@ public class LuckDrawPopupPanel : MonoBehaviour {
 		int itemId = int.Parse(str[0]);
 		int itemCount = int.Parse(str[1]);
 		ItemModel model = ConfigContext.GetInstance().GetItemById(itemId);
-		nowGetPrizeSprite.GetComponent<HaveGetItem>().setItemIcon(model.getIcon());
-		nowGetPrizeSprite.GetComponent<HaveGetItem>().setCountLabel(itemCount.ToString());
+		if(model == null){
+			HeroModel hModel = ConfigContext.GetInstance().GetHeroByID (itemId);
+			nowGetPrizeSprite.GetComponent<HaveGetItem>().setItemIcon(hModel.Name);
+		}else{
+			nowGetPrizeSprite.GetComponent<HaveGetItem>().setItemIcon(model.getIcon());
+			nowGetPrizeSprite.GetComponent<HaveGetItem>().setCountLabel(itemCount.ToString());
+		}
 		
 		iTween.MoveTo(clawGameObject.gameObject , iTween.Hash(
 			"y", cloawPosition.y , 
