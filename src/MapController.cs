@@ -26,6 +26,7 @@ public class MapController : MonoBehaviour
     private ForkRoadModel forkRoadInfo;
     private bool isUpdate = true;
     private int tileCount = 0;
+    private IEnumerator createMapTileRoutine;
     /// <summary>
     /// Incremented only by UpdateTile, so it stays 0 outside activity mode.
     /// </summary>
@@ -130,7 +131,11 @@ public class MapController : MonoBehaviour
     /// </summary>
     public void RestartSetup()
     {
-        
+        if (createMapTileRoutine != null)
+        {
+            StopCoroutine(createMapTileRoutine);
+            createMapTileRoutine = null;
+        }
         for (int i = 0; i < tileList.Count; i++)
         {
             StartCoroutine(DelayDestroy(tileList[i]));
@@ -142,6 +147,7 @@ public class MapController : MonoBehaviour
         tileList.Clear();
         tileLoopCount = GameAssetPool.GetInstance().GetCurrentDiffcultModel().getTilesCount();
         forkFlag = false;
+        tileCount = 0;
         Invoke("CreateMapTileFinish",0.6f);
     }
 
@@ -215,7 +221,8 @@ public class MapController : MonoBehaviour
         PlayerSession.getInstance().heroController.InitHero();
         if (PlayerSession.getInstance().NowActivityId == 0)
         {
-            StartCoroutine(CreateMapTile());
+            createMapTileRoutine = CreateMapTile();
+            StartCoroutine(createMapTileRoutine);
         }
     }
 
