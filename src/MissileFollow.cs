@@ -43,8 +43,8 @@ public class MissileFollow : MonoBehaviour
 			return;
 		}
 		
-		// Velocity is set in world z every physics step, whatever the rotation.
-		_rigidbody.velocity = new Vector3(0,0,_velocity);
+		// Velocity is set along the missile's heading every physics step.
+		_rigidbody.velocity = transform.forward * _velocity;
 		
 		// torque
 		float stepTorque = _torque * Time.deltaTime;
@@ -52,7 +52,7 @@ public class MissileFollow : MonoBehaviour
 		Quaternion rotationD = Quaternion.LookRotation(directionD);
 		// Turns at most _torque * deltaTime degrees per step.
 		Quaternion rotation = Quaternion.RotateTowards (transform.rotation , rotationD, stepTorque);
-		_rigidbody.MoveRotation(_rigidbody.rotation * rotation);
+		_rigidbody.MoveRotation(rotation);
 	}
 	
 	void OnCollisionEnter(Collision collisoin){
