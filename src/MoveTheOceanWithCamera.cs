@@ -16,13 +16,12 @@ public class MoveTheOceanWithCamera : MonoBehaviour
     }
 
     /// <summary>
-    /// Copies only the camera's x and z; height stays fixed. Reads localPosition for both but
-    /// writes world position.
+    /// Copies only the camera's x and z; height stays fixed. Reads and writes world position.
     /// </summary>
     void MoveWithCamera()
     {
-        float px = camera.transform.localPosition.x;
-        float pz = camera.transform.localPosition.z;
-        transform.position = new Vector3(px, transform.localPosition.y, pz);
+        float px = Camera.main.transform.position.x;
+        float pz = Camera.main.transform.position.z;
+        transform.position = new Vector3(px, transform.position.y, pz);
     }
 }
