@@ -105,10 +105,11 @@ public class N115_PlayerInfo : MonoBehaviour
     public void DoUpdateChildUI()
     {
 
-        // Throws if no earned-title row has subscribed yet, because the event is null after
+        // Does nothing if no earned-title row has subscribed yet, because the event is null after
         // ShowTitles and stays null when nothing is finished or the coroutine hasn't reached a
         // row.
-        updateChildUIEvent();
+        if (updateChildUIEvent != null)
+            updateChildUIEvent();
     }
 
     public void ShowTitles()
