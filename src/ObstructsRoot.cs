@@ -24,7 +24,7 @@ public class ObstructsRoot : ItemSpawn
 
         if (other.CompareTag(HeroController.HERO))
         {
-            // World position saved for OnFinish to restore, though OnFinish writes localPosition.
+            // World position saved for OnFinish to restore.
             oldPoisition = _transform.position;
 
             switch (passType)
@@ -72,7 +72,7 @@ public class ObstructsRoot : ItemSpawn
 
     void OnFinish()
     {
-        gameObject.transform.localPosition = oldPoisition;
+        gameObject.transform.position = oldPoisition;
     }
 
     bool GetSkillStute()
@@ -86,7 +86,7 @@ public class ObstructsRoot : ItemSpawn
 
     Vector3 GetPosition()
     {
-        Vector3 pos = _transform.localPosition;
+        Vector3 pos = _transform.position;
 
         // rd is 0 to 9; 0 to 5 goes one side, 6 to 9 the other, so the split is 6:4.
         int rd = Random.Range(0, 10);
