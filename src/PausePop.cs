@@ -54,6 +54,7 @@ public class PausePop : MonoBehaviour {
             RiskLevelController.GetInstance().ResetData();
             RiskLevelController.GetInstance().NowRiskLevelId = 0;
             RiskLevelController.GetInstance().isFromGameplayToMenu = true;
+            Time.timeScale = 1;
             MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
             // The music object is detached from its parent and its scale set to zero.
             MusicManager.GetInstance().GetMusicGameObject().transform.parent = null;
