@@ -163,13 +163,15 @@ public class PopViewCloseControl : MonoBehaviour
             case MenuPopEnum.CustomParaters:
                 customParameters.SetActive(true);
                 ShowMask(MaskEnum.Mask_Opaque);
-                // onClick += runs on every open, so repeated opens stack duplicate handlers and
-                // one click calls the close handler several times.
+                // The handler is removed before it is added, so repeated opens keep a single
+                // handler and one click calls the close handler once.
+                UIEventListener.Get(customParameterCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(customParameterCloseButton).onClick += AddCloseButtonHandLer;
                 break;
             case MenuPopEnum.Challenge:
                 challenge.SetActive(true);
                 ShowMask(MaskEnum.Mask_Opaque);
+                UIEventListener.Get(challengeCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(challengeCloseButton).onClick += AddCloseButtonHandLer;
                 // Red points are only switched on here; they are turned off elsewhere.
                 if (PlayerSession.getInstance().TipEverydayDutyTimes > 0)
@@ -193,6 +195,7 @@ public class PopViewCloseControl : MonoBehaviour
 
                 rankAndRedenvelops.SetActive(true);
                 ShowMask(MaskEnum.Mask_Opaque);
+                UIEventListener.Get(rankCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(rankCloseButton).onClick += AddCloseButtonHandLer;
                 break;
 
@@ -200,6 +203,7 @@ public class PopViewCloseControl : MonoBehaviour
 
                 signPop.SetActive(true);
                 ShowMask(MaskEnum.Mask_TransParents);
+                UIEventListener.Get(signCloseButton).onClick -= AddCloseSignInButtonHandLer;
                 UIEventListener.Get(signCloseButton).onClick += AddCloseSignInButtonHandLer;
                 break;
 
@@ -213,12 +217,14 @@ public class PopViewCloseControl : MonoBehaviour
                     LuckDrawRedPoint(true);
                 }   
                 ShowMask(MaskEnum.Mask_Opaque);
+                UIEventListener.Get(superMaketCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(superMaketCloseButton).onClick += AddCloseButtonHandLer;
                 break;
             case MenuPopEnum.UnClockRole:
 
                 unClockRole.SetActive(true);
                 ShowMask(MaskEnum.Mask_TransParents);
+                UIEventListener.Get(unclockCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(unclockCloseButton).onClick += AddCloseButtonHandLer;
                 break;
 
@@ -230,6 +236,7 @@ public class PopViewCloseControl : MonoBehaviour
                 PlayerSession.getInstance().IsStartGameClickPop = true;
                 settingButtonForIOS.SetActive(false);
                 settingButton.SetActive(true);
+                UIEventListener.Get(settingButton).onClick -= AddSettingButtonHandLer;
                 UIEventListener.Get(settingButton).onClick += AddSettingButtonHandLer;
                 MusicManager.GetInstance().ChangeBGMusic(BGMType.LoadingBGM);
                 // Loading music plays muted until the player taps start.
@@ -243,6 +250,7 @@ public class PopViewCloseControl : MonoBehaviour
 
                 setting.SetActive(true);
                 ShowMask(MaskEnum.Mask_TransParents);
+                UIEventListener.Get(settingCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(settingCloseButton).onClick += AddCloseButtonHandLer;
                 break;
 
@@ -255,17 +263,20 @@ public class PopViewCloseControl : MonoBehaviour
 
                 update.SetActive(true);
                 ShowMask(MaskEnum.Mask_Opaque);
+                UIEventListener.Get(upgradeCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(upgradeCloseButton).onClick += AddCloseButtonHandLer;
                 break;
             case MenuPopEnum.ActivityLevel:
                 activityLevel.SetActive(true);
                 ShowMask(MaskEnum.Mask_Opaque);
+                UIEventListener.Get(activityLevelCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(activityLevelCloseButton).onClick += AddCloseButtonHandLer;
                 break;
 
             case MenuPopEnum.PlayerInfo:
                 playerInfo.SetActive(true);
                 ShowMask(MaskEnum.Mask_Opaque);
+                UIEventListener.Get(playerInfoCloseButton).onClick -= AddCloseButtonHandLer;
                 UIEventListener.Get(playerInfoCloseButton).onClick += AddCloseButtonHandLer;
                 break;
             case MenuPopEnum.Prize360LoginPop:
@@ -370,6 +381,7 @@ public class PopViewCloseControl : MonoBehaviour
         mask_TransParentsForSetting39.SetActive(true);
         setting.SetActive(true);
         closeSettingButton.SetActive(true);
+        UIEventListener.Get(closeSettingButton).onClick -= AddCloseSettingClickButtonHandler;
         UIEventListener.Get(closeSettingButton).onClick += AddCloseSettingClickButtonHandler;
         settingButtonSelect.ChangeButton(0);
 
