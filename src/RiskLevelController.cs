@@ -106,10 +106,10 @@ public class RiskLevelController
 	/// </summary>
 	public void UpdateData ()
 	{
-		// Boss fights score by elapsed time, not distance; the counter grows a fixed 0.01 per
-		// call, so it counts UpdateData calls rather than real seconds.
+		// Boss fights score by elapsed time, not distance; the counter adds the frame's delta
+		// time on each call, so it tracks real seconds.
 		if (nowRiskLevelType == RiskLevelType.BossWar) {
-			useTime += 0.01f;
+			useTime += Time.deltaTime;
 		} else if (nowRiskLevelType == RiskLevelType.CrazyRun) {
 			// Distance comes straight from the hero's local z; negative z is skipped so the count
 			// never drops below zero.
