@@ -162,7 +162,8 @@ public class SignPop : MonoBehaviour {
 			canNotSignInButton.gameObject.SetActive(true);
 			signInButton.gameObject.SetActive(false);
 		}
-		// Old cells are destroyed, but their RestBackGround handlers stay in resetSignListEvent.
+		// Old cells are destroyed, so their RestBackGround handlers are dropped from resetSignListEvent.
+		resetSignListEvent = null;
 		GameObjectUtil.DestroyChildren(panelParent);
 		GameObjectUtil.DestroyChildren(panelNextThreeDaysParent);
 		List<SignInModel> models = PlayerSession.getInstance().GetAllSignInModelList();
