@@ -46,7 +46,7 @@ public class TileSortModel  {
         if (tileItemId.IndexOf(';') <= 0) {
             return int.Parse(this.tileItemId);
         } else {
-            var arrs = this.tileItemId.Split(';');
+            var arrs = this.tileItemId.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
             int randomNum = Random.Range(0 , arrs.Length);
             return int.Parse(arrs[randomNum]);
         }
