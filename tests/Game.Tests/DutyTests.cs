@@ -111,8 +111,8 @@ public class DutyTests : GameTest
 		Assert.False(row.getPrizeButton.gameObject.activeInHierarchy);
 	}
 
-	[Fact]
-	public void AFailedChallengeLevelOffersNoNextLevelAndAThreeStarOneEndsOnItsResult()
+	/// <summary>The first challenge level, started from the menu with the free hero.</summary>
+	private static void StartChallengeLevel()
 	{
 		Session.SaveFirstPlayGame();
 		foreach (string button in new[] { "selectHeroNext", "selectHeroNext", "riskButton", "button", "riskLevelPop/startButton" })
@@ -121,6 +121,12 @@ public class DutyTests : GameTest
 			Program.Run("wait 1");
 		}
 		Program.Run("wait 8");
+	}
+
+	[Fact]
+	public void AFailedChallengeLevelOffersNoNextLevelAndAThreeStarOneEndsOnItsResult()
+	{
+		StartChallengeLevel();
 		PopViewGamePlayControl pops = PopViewGamePlayControl.getInstance();
 		RiskLevelSuccessPanel result = pops.riskLevelPop.GetComponent<RiskLevelSuccessPanel>();
 		ItemModel stone = ConfigContext.GetInstance().GetItemById(3103);
@@ -141,5 +147,15 @@ public class DutyTests : GameTest
 		Assert.True(result.nextLevelButton.gameObject.activeInHierarchy);
 		Assert.Equal(3, Session.GetRiskLevelModelById(15001).StarCount);
 		Assert.Equal(180f, Quaternion.Angle(Quaternion.identity, Session.heroController.heroNode.localRotation), 0);
+	}
+
+	[Fact]
+	public void HomeFromTheChallengeLevelsPauseGoesBackToTheMenu()
+	{
+		StartChallengeLevel();
+		Program.Run("tap pauseButton");
+		Program.Run("tap homeButton");
+		Program.Run("wait 3");
+		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 }

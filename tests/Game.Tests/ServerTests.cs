@@ -141,6 +141,15 @@ public class ServerTests : GameTest
 	}
 
 	[Fact]
+	public void ANameWithQuotesIsUploadedAndRankedAsTyped()
+	{
+		Launch(prefsFolder);
+		EndRun("Al \"Ace\"", 300);
+		Launch(prefsFolder);
+		Assert.Equal("1 Al \"Ace\" 300", Rows(OpenRankList(null)));
+	}
+
+	[Fact]
 	public void ATypedNameTooLongIsRefusedByTheRenamePanel()
 	{
 		Launch(prefsFolder);
