@@ -19,7 +19,7 @@ public class ActivityModel
 	private int endTileCount;//结束地砖
     /// <summary>
     /// Limit on how many times the activity can be played. It is kept apart from PlayTimes, which
-    /// counts what is left.
+    /// counts today's plays so far.
     /// </summary>
     private int maxPlayTimes;//活动开放次数
     private int playTimes;//活动开放次数剩余

@@ -118,9 +118,9 @@ public class N115_Settlement : MonoBehaviour
     void OnEnable()
     {
         HeroModel newActiveHeroModel = PlayerSession.getInstance().GetHeroModelById(PlayerSession.getInstance().selectHeroId);
-        // The session score is overwritten with score times (ScoreAddition - 1), so an addition of
-        // 1.0 gives zero and 1.5 turns 1000 into 500; this runs on every enable, so re-enabling
-        // the panel scales the score again.
+        // setPlayScore adds, so the session score gains score times (ScoreAddition - 1): an
+        // addition of 1.0 leaves it and 1.5 turns 1000 into 1500; this runs on every enable, so
+        // re-enabling the panel adds the bonus again.
         PlayerSession.getInstance().setPlayScore(System.Convert.ToInt32(PlayerSession.getInstance().GetPlayScore() * (newActiveHeroModel.ScoreAddition - 1.0f)));
         HeroLvModel nowHeroLvModel = ConfigContext.GetInstance().GetHeroLvByLv(newActiveHeroModel.Level);
         // tempStarNum keeps the raw BiaoXianFen so the coin count-up can first run to the
