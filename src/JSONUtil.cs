@@ -102,7 +102,8 @@ public  class JSONUtil
             // Every public property is read, including ones that return null or an empty string.
             // A null value is written as empty text. Any exception the getter throws escapes this
             // loop and fails the whole object, because the try block only starts below.
-            char[] _ch = Convert.ToString(p.GetValue(obj, null)).ToCharArray();
+            string _text = Convert.ToString(p.GetValue(obj, null));
+            char[] _ch = _text.ToCharArray();
 			try {
 				// A value whose text starts with '[' is written unquoted so it can be embedded as
 				// a JSON array, for example a list that ListToJSON already produced. Any other
@@ -113,7 +114,7 @@ public  class JSONUtil
 				else{
 					// Quotes and backslashes in the value text are escaped so that string
 					// properties stay valid JSON.
-					jsonTemp.Add ("\"" + p.Name.ToString () + "\":\"" + Convert.ToString (p.GetValue (obj, null)).Replace ("\\", "\\\\").Replace ("\"", "\\\"") + "\"");
+					jsonTemp.Add ("\"" + p.Name.ToString () + "\":\"" + _text.Replace ("\\", "\\\\").Replace ("\"", "\\\"") + "\"");
 				}
 			} catch (Exception e) {
 				
