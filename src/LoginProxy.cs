@@ -114,17 +114,12 @@ public class LoginProxy
 		});
 	}
 
-	/// <summary>
-	/// The panel reads rankList[0] after the callback, so it is only called with a non-empty list.
-	/// </summary>
 	private void OnRankAnswer (string answer, List<RankListModel> list, DoDownLoadRankListFinish finish)
 	{
 		PlayerSession.getInstance ().MyRankList = JSONUtil.JSONToIntByKey (answer, "myRankNumber");
 		PlayerSession.getInstance ().SaveTotalUserCount (JSONUtil.JSONToIntByKey (answer, "allPlayerCount"));
-		if (list.Count > 0) {
-			PlayerSession.getInstance ().SetTop20 (list);
-			finish ();
-		}
+		PlayerSession.getInstance ().SetTop20 (list);
+		finish ();
 	}
 
 	// The server gives a new player an id on login (or on a first upload); it is kept from then on.

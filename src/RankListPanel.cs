@@ -67,17 +67,17 @@ public class RankListPanel : GameBasePanel
         {
             myNickName.text = PlayerSession.getInstance().PlayerInfo.PlayerName;
         }
-        List<RankListModel> models = PlayerSession.getInstance().GetTop20List();
+        List<RankListModel> models = PlayerSession.getInstance().GetTop20List() ?? new List<RankListModel>();
         List<RankListModel> rankList = models.OrderBy(s => s.getNumber()).ToList();
+        // An empty list (nobody ranked yet) has a top score of 0.
+        int topScore = rankList.Count > 0 ? rankList[0].getScore() : 0;
         // A rank of 0 means the player is not on the list; the gap shown is then the whole top
         // score.
         if (PlayerSession.getInstance().MyRankList == 0)
         {
             myRankListLabel.text = "未上榜";
 			bateLabel.text = "0%";
-   			// This and the rows below read rankList[0], so they need at least one entry in the
-   			// top-20 list.
-   			distanceBecomeNumberOneLabel.text = rankList [0].getScore ().ToString ();
+   			distanceBecomeNumberOneLabel.text = topScore.ToString ();
         }
         else if (PlayerSession.getInstance().MyRankList > 20)
         {
@@ -85,10 +85,10 @@ public class RankListPanel : GameBasePanel
             myRankListLabel.text = alert.getText();
             if (rankType == RankTypeEnum.Score)
             {
-                distanceBecomeNumberOneLabel.text = (rankList[0].getScore() - PlayerSession.getInstance().PlayerInfo.MaxCount).ToString();
+                distanceBecomeNumberOneLabel.text = (topScore - PlayerSession.getInstance().PlayerInfo.MaxCount).ToString();
             }
             else if (rankType == RankTypeEnum.RedBag) {
-                distanceBecomeNumberOneLabel.text = (rankList[0].getScore() - PlayerSession.getInstance().PlayerInfo.CollectionCount).ToString()+"个";
+                distanceBecomeNumberOneLabel.text = (topScore - PlayerSession.getInstance().PlayerInfo.CollectionCount).ToString()+"个";
             }
 			// Share of players ranked below the player; e.g. 1000 players and rank 250 gives 75%.
 			// If AllPlayerCount is 0 the division gives no usable number.
@@ -99,11 +99,11 @@ public class RankListPanel : GameBasePanel
             myRankListLabel.text = PlayerSession.getInstance().MyRankList.ToString();
             if (rankType == RankTypeEnum.Score)
             {
-                distanceBecomeNumberOneLabel.text = (rankList[0].getScore() - PlayerSession.getInstance().PlayerInfo.MaxCount).ToString();
+                distanceBecomeNumberOneLabel.text = (topScore - PlayerSession.getInstance().PlayerInfo.MaxCount).ToString();
             }
             else if (rankType == RankTypeEnum.RedBag)
             {
-                distanceBecomeNumberOneLabel.text = (rankList[0].getScore() - PlayerSession.getInstance().PlayerInfo.CollectionCount).ToString() + "个";
+                distanceBecomeNumberOneLabel.text = (topScore - PlayerSession.getInstance().PlayerInfo.CollectionCount).ToString() + "个";
             }
 			bateLabel.text = (int)(100*((float)(PlayerSession.getInstance ().AllPlayerCount - PlayerSession.getInstance ().MyRankList) / (float)PlayerSession.getInstance().AllPlayerCount)) +"%";
         }

@@ -251,6 +251,10 @@ public class ServerTests : GameTest
 	public void APlayerNotYetRankedSeesTheListWithTheWholeTopScoreAsGap()
 	{
 		Launch(prefsFolder);
+		RankListPanel empty = OpenRankList(null);
+		Assert.Equal("", Rows(empty));
+		Assert.Equal("未上榜", empty.myRankListLabel.text);
+		Assert.Equal("0", empty.distanceBecomeNumberOneLabel.text);
 		EndRun("Ann", 300);
 		Launch(otherFolder);
 		RankListPanel panel = OpenRankList(null);
