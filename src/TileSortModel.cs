@@ -107,8 +107,8 @@ public class TileSortModel  {
     }
 
     /// <summary>
-    /// Only the first number of each "id,…" entry is read, so every weight stays 0. The draw is 0
-    /// to 9, so only a draw of 0 matches tile[0]; every other draw falls back to tile[0] as well.
+    /// Each "id,weight" entry adds its weight (a bare id weighs 0); the draw is 0 to 9 and the first
+    /// tile whose running weight sum reaches it is taken, else tile[0].
     /// When all entries are empty, tile is empty and tile[0] throws.
     /// </summary>
     public int getTileId() {
@@ -133,6 +133,9 @@ public class TileSortModel  {
             }
             SortModel model = new SortModel ();
             model.setId(int.Parse(arr[0]));
+            if (arr.Length > 1) {
+                model.setWeight(int.Parse(arr[1]));
+            }
             tile.Add(model);
         }
         int index = Random.Range(0 , 10);

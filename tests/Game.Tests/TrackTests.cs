@@ -1,5 +1,5 @@
-// The track pieces' own triggers, in runs from the menu: a piece's speed, the boss fight from its piece to its end
-// by the missiles, and an activity that lays its pieces to its end.
+// The track pieces' own triggers, in runs from the menu: a piece's speed, the weighted draw of a piece list, the
+// boss fight from its piece to its end by the missiles, and an activity that lays its pieces to its end.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -23,6 +23,14 @@ public class TrackTests : GameTest
 		Program.Run("tap StartGameHandlerMenu");
 		Engine.RunSeconds(10);
 		Assert.Equal(ConfigContext.GetInstance().GetTileSpeedByTilesCount(1).getHeroSpeed(), Session.heroMoveController.getMoveSpeed());
+	}
+
+	[Fact]
+	public void APieceListOfIdAndWeightEntriesDrawsEachByItsWeight()
+	{
+		TileSortModel sort = new TileSortModel();
+		sort.setTiles("111,1;112,9");
+		Assert.Equal(new[] { 111, 112 }, Enumerable.Range(0, 60).Select(i => sort.getTileId()).Distinct().OrderBy(id => id));
 	}
 
 	[Fact]
