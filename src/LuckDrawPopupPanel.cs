@@ -215,6 +215,7 @@ public class LuckDrawPopupPanel : MonoBehaviour {
 			NormalConmuse.SetActive(true);
 		}else if(PlayerSession.getInstance().PlayerInfo.IsFinishFreeLuckDrawEveryDay == 0){//是不是每日免费抽奖，免费抽奖
 			Debug.Log("every free");//每日免费抽奖
+			PlayerSession.getInstance().SaveFinishFirstFreeLuckDrawEveryDay();
 			RandomLuckDrawPrize(0);
 			FirstFreeLabel.SetActive(false);
 			NormalConmuse.SetActive(true);
