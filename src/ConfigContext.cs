@@ -894,7 +894,7 @@ public class ConfigContext
             achieve.setNextId(int.Parse(el2.Attribute("nextId")));
             achieve.setParameter(int.Parse(el2.Attribute("parameter")));
             achieve.setCompleteType(int.Parse(el2.Attribute("completeType")));
-            achieve.setAchieveType(int.Parse(el2.Attribute("showOrder")));
+            achieve.setAchieveType(int.Parse(el2.Attribute("achieveType")));
             achieve.setCustomId(int.Parse(el2.Attribute("customId")));
             achieve.setAchieveIcon(el2.Attribute("achieveIcon"));
             achieve.setShowDesc(el2.Attribute("showDesc"));
