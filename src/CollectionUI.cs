@@ -76,6 +76,9 @@ public class CollectionUI : MonoBehaviour {
 			finishCount.text = cModel.getTotal().ToString()+"个" ;
 		}
 		
+		// Shows the prizes unclaimed first, so the claimed setup below can hide them again.
+		setPrizeStatue();
+		
 		if(pModel.IsFinish==1)
 		{
 			progressGameObject.SetActive(false) ;
@@ -114,10 +117,6 @@ public class CollectionUI : MonoBehaviour {
 			}
 			prize_Button.gameObject.SetActive(false) ;
 		}
-		
-		// Runs after the branches above and turns prize_GameObjcet back on and prize_HaveGetObjcet
-		// off, overriding the claimed-state setup at lines 341 and 343.
-		setPrizeStatue();
 	}
 	
 	private void setPrizeStatue()
